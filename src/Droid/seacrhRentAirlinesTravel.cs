@@ -10,7 +10,6 @@ using Android.Graphics;
 using Android.Net;
 using Android.Util;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using Microsoft.WindowsAzure.MobileServices;
 using System.Runtime.Serialization;
@@ -18,7 +17,6 @@ using Android.Graphics.Drawables;
 using Android.Locations;
 
 using System.Net.Http;
-using Android.Telephony;
 using Java.Lang;
 namespace lorveNix
 {
@@ -109,6 +107,21 @@ namespace lorveNix
             {
                 _txtArea = HairNbeauty_List.area;
                 _txtAlpha = HairNbeauty_List.alpha;
+            }
+            else if (searchType == "NIGHT")
+            {
+                _txtArea = nightLifeList.area;
+                _txtAlpha = nightLifeList.alpha;
+            }
+            else if (searchType == "SHOP")
+            {
+                _txtArea = shopCommonList.area;
+                _txtAlpha = shopCommonList.alpha;
+            }
+            else if (searchType == "Gifts")
+            {
+                _txtArea = giftShop.area;
+                _txtAlpha = giftShop.alpha;
             }
             if (string.IsNullOrEmpty(searchType))
             {
@@ -349,6 +362,42 @@ namespace lorveNix
                 }
                 HairNbeauty_List.Heading = TravelHeading;
                 StartActivity(typeof(HairNbeauty_List));
+            }
+            else if (searchType == "NIGHT")
+            {
+                if (searchField == "area")
+                {
+                    nightLifeList.area = _info.contentName;
+                }
+                else if (searchField == "alpha")
+                {
+                    nightLifeList.alpha = _info.contentName;
+                }
+                StartActivity(typeof(nightLifeList));
+            }
+            else if (searchType == "SHOP")
+            {
+                if (searchField == "area")
+                {
+                    shopCommonList.area = _info.contentName;
+                }
+                else if (searchField == "alpha")
+                {
+                    shopCommonList.alpha = _info.contentName;
+                }
+                StartActivity(typeof(shopCommonList));
+            }
+            else if (searchType == "Gifts")
+            {
+                if (searchField == "area")
+                {
+                    giftShop.area = _info.contentName;
+                }
+                else if (searchField == "alpha")
+                {
+                    giftShop.alpha = _info.contentName;
+                }
+                StartActivity(typeof(giftShop));
             }
         }
         protected override void OnPause()

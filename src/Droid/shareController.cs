@@ -10,7 +10,6 @@ using Android.Graphics.Drawables;
 using Android.Net;
 using Android.Util;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using System.IO;
 namespace lorveNix

@@ -14,7 +14,6 @@ using Microsoft.WindowsAzure.MobileServices;
 using Android.Net;
 using Android.Webkit;
 using Android.Content;
-using Android.Media;
 using Android.Util;
 
 namespace lorveNix

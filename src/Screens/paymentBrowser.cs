@@ -7,7 +7,6 @@ using Android.Util;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Android.Views.InputMethods;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using UrlImageViewHelper;

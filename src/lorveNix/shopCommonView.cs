@@ -15,8 +15,6 @@ using Android.Util;
 using System.Net.Http;
 using System.IO;
 using Android.Views;
-using Android.Views.InputMethods;
-using Java.Util;
 
 namespace lorveNix
 {

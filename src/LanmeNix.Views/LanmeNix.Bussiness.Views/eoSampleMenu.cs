@@ -11,10 +11,7 @@ using System.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using lorveNix.Assets;
-using lorveNix.Repository;
 using Android.Webkit;
-using Xamarin.Android;
 using Android.Graphics;
 
 namespace lorveNix
@@ -37,6 +34,7 @@ namespace lorveNix
             eoType = Intent.GetStringExtra("eoType");
             restrName = Intent.GetStringExtra("restrName");
             eoSubType = Intent.GetStringExtra("eoSubType");
+            eoSampleMenuLists.load(eoType, restrID, eoSubType);
             this.Title = restrName;
             var ActionBarHandler = new actionBarHandler(this);
             TextView title = FindViewById<TextView>(Resource.Id.text_title);
@@ -194,7 +192,7 @@ namespace lorveNix
                 title.Text = "Services";
 
                 allMenuList = new List<allMenu>();
-                foreach (t_mas_RentACar_SERVICES_MENU gt in rentacarView.RentaCarsampleMenuList)
+                foreach (t_mas_RentACar_SERVICES_MENU_json gt in rentacarView.RentaCarsampleMenuList)
                 {
                     allMenu allMenuObj = new allMenu();
                     allMenuObj.restrid = Convert.ToString(gt.contentID);

@@ -4,17 +4,13 @@ using Android.Graphics;
 using Android.Content.PM;
 
 using System;
-using Android.Test;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
 using Microsoft.WindowsAzure.MobileServices;
 using System.Runtime.Serialization;
-using Microsoft.WindowsAzure.Messaging;
 using Newtonsoft.Json;
-using Android.Database.Sqlite;
-using Android.Database;
 using Android.Net;
 
 namespace lorveNix
@@ -120,11 +116,11 @@ namespace lorveNix
 		public string stripTags (string desc)
 		{
 			try {
-				desc = System.Text.RegularExpressions.Regex.Replace(desc, "<.*?>", "");
 				desc = System.Text.RegularExpressions.Regex.Replace(desc, "&amp;", "&");
 				desc = System.Text.RegularExpressions.Regex.Replace(desc, "<br/>", "\r\n");
 				desc = System.Text.RegularExpressions.Regex.Replace(desc, "</div>", "");
 				desc = System.Text.RegularExpressions.Regex.Replace(desc, "<div>", "\r\n");
+				desc = System.Text.RegularExpressions.Regex.Replace(desc, "<.*?>", "");
 				desc = System.Text.RegularExpressions.Regex.Replace(desc, "&nbsp;", " ");
 
 				return desc;

@@ -13,8 +13,6 @@ using Android.Net;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
-using Microsoft.WindowsAzure.Mobile.Ext;
-using Microsoft.WindowsAzure.Messaging;
 using Microsoft.WindowsAzure.MobileServices;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;

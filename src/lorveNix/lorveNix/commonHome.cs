@@ -774,7 +774,7 @@ namespace lorveNix
 				}
 				else if (t.subsecType == "CINEMA")
 				{
-					intent.SetClass (this, typeof(cinemasHome));
+					intent.SetClass (this, typeof(newCinemasHome));
 					this.StartActivity (intent);
 				}
 				else if (t.subsecType == "SPORTS BAR")

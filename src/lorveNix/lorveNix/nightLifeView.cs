@@ -12,7 +12,6 @@ using UrlImageViewHelper;
 using System.IO;
 using Android.Text;
 using System.Text.RegularExpressions;
-using LanmeNixLibrary;
 using Microsoft.WindowsAzure.MobileServices;
 using Android.Graphics.Drawables;
 using Color = Android.Graphics.Color;

@@ -10,9 +10,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Android.OS;
-using Android.Database;
 using Android.Net;
-using Android.Database.Sqlite;
 using System.Net.Http;
 using UrlImageViewHelper;
 

@@ -183,11 +183,11 @@ namespace lorveNix
                 }
                 else
                 {
-                    trwebsiteaddress.Touch += (object sender, View.TouchEventArgs e) =>
+                    trDealsServiceHead.Touch += (object sender, View.TouchEventArgs e) =>
                     {
                         if (e.Event.Action == MotionEventActions.Up)
                         {
-                            trwebsiteaddress.SetBackgroundColor(Color.Transparent);
+                            trDealsServiceHead.SetBackgroundColor(Color.Transparent);
                             Intent intentWS = new Intent();
                             intentWS.SetClass(this, typeof(advtWebBrowser));
                             intentWS.AddFlags(ActivityFlags.NewTask);
@@ -196,7 +196,7 @@ namespace lorveNix
                         }
                         else if (e.Event.Action == MotionEventActions.Down)
                         {
-                            trwebsiteaddress.SetBackgroundColor(Color.Green);
+                            trDealsServiceHead.SetBackgroundColor(Color.Green);
                         }
                     };
                 }
@@ -424,10 +424,10 @@ namespace lorveNix
 
                                 if (validFirstName && validLastName && validPhone && validEmail)
                                 { 
-                                    new emailAsyncClass(this, email, "Reservation from " + txtFirstName.Text + " " + txtLastName.Text, sMess, "Sent!", "Sending..", txtEmail.Text, "Your Enquiry", txtFirstName.Text, txtRestName.Text, "", "").Execute();
+                                    new emailAsyncClass(this, email, "Reservation from " + txtFirstName.Text + " " + txtLastName.Text, sMess, "Sent!", "Sending..", txtEmail.Text, "Your Enquiry", txtFirstName.Text, txtRestName.Text, "", "");
 
 
-                                    insertReservation("SPA", conType, cID, txtRestName.Text, email, txtFirstName.Text, txtEmail.Text, txtPhone.Text, (ddlNOP.SelectedItem).ToString(), (ddlTime.SelectedItem).ToString());
+                                    insertReservation("SPA", conType, cID, txtRestName.Text, email, txtFirstName.Text, txtEmail.Text, txtPhone.Text, selectedDate, (ddlTime.SelectedItem).ToString());
                                     dialog.Cancel();
                                 }
                                 else

@@ -18,6 +18,7 @@ namespace lorveNix
         public allShoppingList rsNames;
         public static string filterType, stype, cID, tempID, area, alpha, showLandmark;
         string btnAreaText, btnAlphaText;
+        bool filtersAttached;
         protected override void OnCreate (Android.OS.Bundle bundle)
 		{
             base.OnCreate(bundle);       
@@ -222,7 +223,9 @@ namespace lorveNix
             listAdapter = new customShoppingAdapter(this, _contentName);
             var listView = FindViewById<ListView>(Resource.Id.lvwPlatformsShoping);
             listView.Adapter = listAdapter;
+            listView.ItemClick -= listView_ItemClick;
             listView.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(listView_ItemClick);
+            listView.Scroll -= listView_Scroll;
             listView.Scroll+= new EventHandler<AbsListView.ScrollEventArgs>(listView_Scroll);
 
             if (listCount.enableAutoScrollLoad) { listView.SetSelection(listCount.startCount-1); }
@@ -256,16 +259,18 @@ namespace lorveNix
             Android.Widget.Button areaButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortArea);
             areaButton.SetText(btnAreaText, Android.Widget.TextView.BufferType.Normal);
             areaButton.LayoutParameters.Width = widthInDp/100*33;
+            if (!filtersAttached)
             areaButton.Click += delegate {
                 listCount.enableAutoScrollLoad = false;
-                comnsearch.searchType = "SHOP";
-                comnsearch.searchsubType = filterType;
-                comnsearch.searchField = "area";
-                StartActivity(typeof(comnsearch));
+                seacrhRentAirlinesTravel.searchType = "SHOP";
+                seacrhRentAirlinesTravel.searchsubType = filterType;
+                seacrhRentAirlinesTravel.searchField = "area";
+                StartActivity(typeof(seacrhRentAirlinesTravel));
             };
             
             Android.Widget.Button trendingButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortDate);
             trendingButton.LayoutParameters.Width = widthInDp/100*33;
+            if (!filtersAttached)
             trendingButton.Click += delegate
             {
                 listCount.startCount = 0;
@@ -283,14 +288,16 @@ namespace lorveNix
             Android.Widget.Button alphaButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortAlpha);
             alphaButton.SetText(btnAlphaText, Android.Widget.TextView.BufferType.Normal);
             alphaButton.LayoutParameters.Width = widthInDp/100*28;
+            if (!filtersAttached)
             alphaButton.Click += delegate {
                 listCount.enableAutoScrollLoad = false;
-                comnsearch.searchType = "SHOP";
-                comnsearch.searchsubType = filterType;
-                comnsearch.searchField = "alpha";
-                StartActivity(typeof(comnsearch));
+                seacrhRentAirlinesTravel.searchType = "SHOP";
+                seacrhRentAirlinesTravel.searchsubType = filterType;
+                seacrhRentAirlinesTravel.searchField = "alpha";
+                StartActivity(typeof(seacrhRentAirlinesTravel));
             }; 
 
+            filtersAttached = true;
             _progDialog.Hide();
         }
 

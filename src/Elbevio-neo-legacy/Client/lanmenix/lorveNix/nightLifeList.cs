@@ -43,6 +43,7 @@ namespace lorveNix
 
         string btnAreaText;
         string btnAlphaText;
+        bool filtersAttached;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -238,6 +239,7 @@ namespace lorveNix
                         item.appRestImageurl = nightLifeQueryItems.ElementAt(i).appRestImageurl;
                         item.locLat = nightLifeQueryItems.ElementAt(i).locLat;
                         item.locLong = nightLifeQueryItems.ElementAt(i).locLong;
+                        item.restwebsite = nightLifeQueryItems.ElementAt(i).restwebsite;
                         item.bannerImage = nightLifeQueryItems.ElementAt(i).bannerImage;
                         item.bannerLinkURL = nightLifeQueryItems.ElementAt(i).bannerLinkURL;
                         item.HappyHrs = nightLifeQueryItems.ElementAt(i).HappyHrs;
@@ -345,20 +347,22 @@ namespace lorveNix
             btnArea.SetText(btnAreaText, TextView.BufferType.Normal);
             btnArea.LayoutParameters.Width = (width / 100) * 28;
 
+            if (!filtersAttached)
             btnArea.Click += (object e, EventArgs o) => {
                 listCount.enableAutoScrollLoad = false;
 
-                comnsearch.searchType = "NIGHT";
-                comnsearch.searchsubType = nightLifeHeadType;
+                seacrhRentAirlinesTravel.searchType = "NIGHT";
+                seacrhRentAirlinesTravel.searchsubType = nightLifeHeadType;
 
-                comnsearch.searchField = "area";
+                seacrhRentAirlinesTravel.searchField = "area";
 
-                this.StartActivity(typeof(comnsearch));
+                this.StartActivity(typeof(seacrhRentAirlinesTravel));
             };
 
             View btnReset = FindViewById<Button>(Resource.Id.optionReset);
             btnReset.LayoutParameters.Width = (width / 100) * 28;
 
+            if (!filtersAttached)
             btnReset.Click += (object e, EventArgs o) => {
 
                 listCount.startCount = 0;
@@ -381,18 +385,20 @@ namespace lorveNix
             btnAlpha.SetText(btnAlphaText, TextView.BufferType.Normal);
             btnAlpha.LayoutParameters.Width = (width / 100) * 28;
 
+            if (!filtersAttached)
             btnAlpha.Click += (object e, EventArgs o) => {
 
                 listCount.enableAutoScrollLoad = false;
 
-                comnsearch.searchType = "NIGHT";
-                comnsearch.searchsubType = nightLifeHeadType;
+                seacrhRentAirlinesTravel.searchType = "NIGHT";
+                seacrhRentAirlinesTravel.searchsubType = nightLifeHeadType;
 
-                comnsearch.searchField = "alpha";
+                seacrhRentAirlinesTravel.searchField = "alpha";
 
-                this.StartActivity(typeof(comnsearch));
+                this.StartActivity(typeof(seacrhRentAirlinesTravel));
             };
 
+            filtersAttached = true;
             _progDialog.Hide();
 
         }

@@ -14,7 +14,6 @@ using Android.Locations;
 using System.Timers;
 using Android.Content.PM;
 using System.Runtime;
-using Android.Support.V4.Widget;
 using UrlImageViewHelper;
 
 namespace lorveNix
@@ -551,7 +550,7 @@ namespace lorveNix
 				this.StartActivity (intentzone);
 			}else if(item.sectionID == constTopup){
 				Intent intentWeb = new Intent ();
-				intentWeb.SetClass(this, typeof(activityBrowser));
+				intentWeb.SetClass(this, typeof(paymentBrowser));
 				intentWeb.AddFlags(ActivityFlags.NewTask);
 				intentWeb.PutExtra ("url", "http://webkiosk.lanmenix.example/evoucher/?clearses=true&redirectPage=select-operator.aspx");
 				this.StartActivity (intentWeb);

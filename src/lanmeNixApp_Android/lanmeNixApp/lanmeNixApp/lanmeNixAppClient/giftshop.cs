@@ -43,6 +43,7 @@ namespace lorveNix
         public List<giftContentList> _contentName;
         private string btnAreaText;
         private string btnAlphaText;
+        private bool filtersAttached;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -790,16 +791,18 @@ namespace lorveNix
             Button btnArea = FindViewById<Button>(Resource.Id.btnArea);
             btnArea.SetText(btnAreaText, TextView.BufferType.Normal);
             btnArea.LayoutParameters.Width = (width / 100) * 28;
+            if (!filtersAttached)
             btnArea.Click += (e, o) =>
             {
                 listCount.enableAutoScrollLoad = false;
-                GiftsSearch.searchType = "Gifts";
-                GiftsSearch.searchsubType = giftShopType;
-                GiftsSearch.searchField = "area";
-                StartActivity(typeof(GiftsSearch));
+                seacrhRentAirlinesTravel.searchType = "Gifts";
+                seacrhRentAirlinesTravel.searchsubType = giftShopType;
+                seacrhRentAirlinesTravel.searchField = "area";
+                StartActivity(typeof(seacrhRentAirlinesTravel));
             };
             Button all = FindViewById<Button>(Resource.Id.btnAll);
             all.LayoutParameters.Width = (width / 100) * 28;
+            if (!filtersAttached)
             all.Click += (e, o) =>
             {
                 listCount.startCount = 0;
@@ -812,15 +815,17 @@ namespace lorveNix
             Button btnAlpha = FindViewById<Button>(Resource.Id.btnAlpha);
             btnAlpha.SetText(btnAlphaText, TextView.BufferType.Normal);
             btnAlpha.LayoutParameters.Width = (width / 100) * 28;
+            if (!filtersAttached)
             btnAlpha.Click += (e, o) =>
             {
                 listCount.enableAutoScrollLoad = false;
-                GiftsSearch.searchType = "Gifts";
-                GiftsSearch.searchsubType = giftShopType;
-                GiftsSearch.searchField = "alpha";
-                StartActivity(typeof(GiftsSearch));
+                seacrhRentAirlinesTravel.searchType = "Gifts";
+                seacrhRentAirlinesTravel.searchsubType = giftShopType;
+                seacrhRentAirlinesTravel.searchField = "alpha";
+                StartActivity(typeof(seacrhRentAirlinesTravel));
             };
 
+            filtersAttached = true;
             _progDialog.Hide();
         }
 

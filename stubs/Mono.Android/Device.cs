@@ -727,9 +727,10 @@ namespace Android.Host
                 return null;
             if (match(view))
                 return view;
+            ListView list = view as ListView;
             ViewGroup group = view as ViewGroup;
             if (group != null)
-                foreach (View child in group.children)
+                foreach (View child in list != null ? list.headers.Concat(list.footers) : group.children)
                 {
                     View found = Search(child, match);
                     if (found != null)

@@ -11,8 +11,13 @@ static class Program
 {
     static readonly Assembly app = typeof(lorveNix.splashActivity).Assembly;
 
+    // the screen goes to standard output; what the app itself writes (the device's log) to standard error
+    static System.IO.TextWriter screen;
+
     static void Main()
     {
+        screen = Console.Out;
+        Console.SetOut(Console.Error);
         Step(() => Device.Launch(app));
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -22,7 +27,7 @@ static class Program
                 continue;
             if (words[0] == "quit")
                 break;
-            Console.WriteLine("> " + line.Trim());
+            screen.WriteLine("> " + line.Trim());
             Step(() => Do(words));
         }
     }
@@ -35,9 +40,9 @@ static class Program
         }
         catch (Exception e)
         {
-            Console.WriteLine("! " + e.Message);
+            screen.WriteLine("! " + e.Message);
         }
-        Console.WriteLine(Device.Screen());
+        screen.WriteLine(Device.Screen());
     }
 
     static void Do(List<string> w)

@@ -46,12 +46,12 @@ namespace lorveNix.Tests
             Assert.Equal("Night Life", Device.Current.Intent.GetStringExtra("sectionType"));
             Assert.Equal("Night Life", App.Title);
             Assert.Equal(new[] { "Pubs & Bars", "Night Clubs" }, App.Rows.Select(r => r.Split(" | ")[1]));
-            Assert.Contains("image: " + splashActivity.fileServerURL + "/images/sub/pubs.png", App.Rows[0]);
-            Assert.Contains("[bannerWebView] web: http://www.cityguide.example/adbanners/mobilebanner.asp?id=NL1", App.Screen);
+            Assert.Contains("image: " + splashActivity.fileServerURL + "/images/sub/pub/bars.png", App.Rows[0]);
+            Assert.Contains("[bannerWebView] web: http://www.cityguide.example/adbanners/mobilebanner.asp?id=NI1", App.Screen);
 
             Device.Back();
             Device.TapRow(2);
-            Assert.Equal(new[] { "Malls", "Smart Phones", "Online Store" }, App.Rows.Select(r => r.Split(" | ")[1]));
+            Assert.Equal(new[] { "Malls", "Smart Phones", "Online Store", "Opticians" }, App.Rows.Select(r => r.Split(" | ")[1]));
         }
 
         [Fact]

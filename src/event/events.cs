@@ -458,8 +458,8 @@ namespace lorveNix
             if (((e.View.LastVisiblePosition == (listCount.endCount - 1)) && (listCount.enableAutoScrollLoad == true)))
             {
                 _progDialog = ProgressDialog.Show(this, activitySpinner._loadingTitle, activitySpinner._loadingText, true);
-                listCount.startCount = listCount.endCount;
-                listCount.endCount = listCount.startCount + (listCount.incCount);
+                listCount.startCount = listCount.endCount + 1;
+                listCount.endCount = listCount.startCount + (listCount.incCount - 1);
                 this.getList();
 
             }

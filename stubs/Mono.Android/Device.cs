@@ -430,8 +430,10 @@ namespace Android.Host
             try
             {
                 step();
-                while (pending.Count > 0)
+                while (pending.Count > 0 && AppThread.failure == null)
                     pending.Dequeue()();
+                if (AppThread.failure != null)
+                    throw AppThread.failure;
             }
             catch (Exception e)
             {
@@ -445,16 +447,31 @@ namespace Android.Host
             }
             finally
             {
+                AppThread.failure = null;
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
 
-        // The app's one thread: what is posted to it runs at once (so an async void method's failure reaches its caller).
+        // The app's one thread: what is posted to it runs at once; what it throws there (an async void method's failure)
+        // stops the app when the step ends.
         sealed class AppThread : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) { d(state); }
+            internal static Exception failure;
 
-            public override void Send(SendOrPostCallback d, object state) { d(state); }
+            public override void Post(SendOrPostCallback d, object state) { Send(d, state); }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    d(state);
+                }
+                catch (Exception e)
+                {
+                    if (failure == null)
+                        failure = e;
+                }
+            }
         }
 
         internal static void Post(Action action)

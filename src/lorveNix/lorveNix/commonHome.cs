@@ -269,6 +269,8 @@ namespace lorveNix
 		{ 
 			ElectcontentList t = listAdapter.GetItemAtPosition(e.Position);
 			Intent intent = new Intent();
+			listCount.startCount = 0;
+			listCount.endCount = 0;
 
 			if(t.isurl == true) 
 			{

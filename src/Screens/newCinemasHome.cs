@@ -40,11 +40,11 @@ namespace lorveNix
             List<contentList> rows = new List<contentList>();
             foreach (availableMovies movie in nowShowingMoviesList)
             {
-                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Now Showing", restIcon = splashActivity.fileServerURL + "/images/cinemas/" + movie.posterimageurl });
+                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Now Showing", restIcon = poster(movie) });
             }
             foreach (availableMovies movie in comingSoonMoviesList)
             {
-                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Coming Soon", restIcon = splashActivity.fileServerURL + "/images/cinemas/" + movie.posterimageurl });
+                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Coming Soon", restIcon = poster(movie) });
             }
             ListView listView = FindViewById<ListView>(Resource.Id.lvMovies);
             listView.Adapter = new customThirdAdapter(this, rows);
@@ -57,6 +57,12 @@ namespace lorveNix
                 intent.PutExtra("isComingSoon", (e.Position >= nowShowingMoviesList.Count).ToString());
                 StartActivity(intent);
             };
+        }
+
+        //the poster, as newMovieView shows it
+        private string poster(availableMovies movie)
+        {
+            return movie.posterimageurl == "" ? splashActivity.fileServerURL + "/images/privivo_logo.png" : splashActivity.fileServerURL + "/images/cinemas/" + movie.posterimageurl.Replace(" ", "%20");
         }
 
         private async System.Threading.Tasks.Task<List<availableMovies>> getMovies(string comingSoon)

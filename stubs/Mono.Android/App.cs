@@ -49,11 +49,6 @@ namespace Android.App
             get { return new Window(); }
         }
 
-        public bool IsFinishing
-        {
-            get { return finishing; }
-        }
-
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnRestart() { }
@@ -145,9 +140,7 @@ namespace Android.App
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which) { Which = which; }
-
-        public int Which { get; private set; }
+        public DialogClickEventArgs(int which) { }
     }
 
     public class Dialog : Java.Lang.Object
@@ -155,8 +148,6 @@ namespace Android.App
         internal readonly Context context;
 
         public Dialog(Context context) { this.context = context; }
-
-        public bool IsShowing { get; internal set; }
 
         public void Show() { Device.ShowDialog(this); }
 

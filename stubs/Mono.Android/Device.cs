@@ -613,13 +613,11 @@ namespace Android.Host
         {
             dialogs.Remove(dialog);
             dialogs.Add(dialog);
-            dialog.IsShowing = true;
         }
 
         internal static void HideDialog(Dialog dialog)
         {
             dialogs.Remove(dialog);
-            dialog.IsShowing = false;
         }
 
         internal static void ShowToast(string text)
@@ -678,7 +676,7 @@ namespace Android.Host
 
         static readonly Dictionary<string, Type> viewTypes = new[]
         {
-            typeof(View), typeof(LinearLayout), typeof(RelativeLayout), typeof(TableLayout), typeof(TableRow), typeof(ScrollView),
+            typeof(View), typeof(LinearLayout), typeof(RelativeLayout), typeof(TableLayout), typeof(TableRow),
             typeof(TextView), typeof(Button), typeof(EditText), typeof(ImageView), typeof(ImageButton), typeof(Spinner),
             typeof(DatePicker), typeof(ListView), typeof(WebView)
         }.ToDictionary(t => t.Name);

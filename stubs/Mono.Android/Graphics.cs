@@ -101,18 +101,8 @@ namespace Android.Graphics.Drawables
             LeftRight = 6
         }
 
-        public GradientDrawable(Orientation orientation, int[] colors)
-        {
-            GradientOrientation = orientation;
-            Colors = colors;
-        }
+        public GradientDrawable(Orientation orientation, int[] colors) { }
 
-        public Orientation GradientOrientation { get; private set; }
-
-        public int[] Colors { get; private set; }
-
-        public float CornerRadius { get; private set; }
-
-        public void SetCornerRadius(float radius) { CornerRadius = radius; }
+        public void SetCornerRadius(float radius) { }
     }
 }

@@ -30,11 +30,6 @@ namespace Android.Widget
         public TableRow(Context context) : base(context) { }
     }
 
-    public class ScrollView : ViewGroup
-    {
-        public ScrollView(Context context) : base(context) { }
-    }
-
     public class TextView : View
     {
         string text = "";
@@ -193,19 +188,10 @@ namespace Android.Widget
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; private set; }
-
-            public View View { get; private set; }
-
             public int Position { get; private set; }
-
-            public long Id { get; private set; }
         }
     }
 
@@ -218,11 +204,6 @@ namespace Android.Widget
         public BaseAdapter Adapter { get; set; }
 
         public string Prompt { get; set; }
-
-        public int SelectedItemPosition
-        {
-            get { return selected; }
-        }
 
         public Java.Lang.Object SelectedItem
         {
@@ -241,18 +222,9 @@ namespace Android.Widget
             public ScrollEventArgs(AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount)
             {
                 View = view;
-                FirstVisibleItem = firstVisibleItem;
-                VisibleItemCount = visibleItemCount;
-                TotalItemCount = totalItemCount;
             }
 
             public AbsListView View { get; private set; }
-
-            public int FirstVisibleItem { get; private set; }
-
-            public int VisibleItemCount { get; private set; }
-
-            public int TotalItemCount { get; private set; }
         }
 
         // How many rows the screen shows at once.
@@ -260,11 +232,6 @@ namespace Android.Widget
 
         internal int firstVisible;
         internal int lastVisible = -1;
-
-        public int FirstVisiblePosition
-        {
-            get { return firstVisible; }
-        }
 
         public int LastVisiblePosition
         {

@@ -79,8 +79,12 @@ namespace lorveNix.Tests
             Assert.Contains("[txtCinemaName] VOX - Seeb", screen);
             Assert.Contains("[txtShowTimings] Screen 3 : 4:30 PM | 7:00 PM", screen);
             Assert.Contains("[txtShowTimings] Screen 1 : 9:45 PM", screen);
+            Device.Tap("imgLoc");
+            Assert.IsType<mapView>(Device.Current);
+            Assert.Equal("VOX", mapView.mapName);
 
-            Device.Back();
+            App.Launch();
+            Device.TapRow(6);
             Assert.IsType<newCinemasHome>(Device.Current);
             Device.TapRow(1);
             Assert.Equal("Coming Soon", App.Title);

@@ -163,6 +163,7 @@ namespace lorveNix.Tests
             Assert.Equal("7.3 Kms", new calculateDistance(23.6100, 58.4500).strDistance());
             Assert.Equal(7, new calculateDistance(23.6100, 58.4500).intDistance());
             Assert.Equal(1111, new calculateDistance(0, 0).intDistance());
+            Assert.Equal("Qurum", splashActivity.staticGeoFenceList.Single().areaName);
 
             // the service, stopped once the home screen knows the position, reads the last fix when it starts again
             Device.Home();

@@ -38,14 +38,8 @@ namespace lorveNix
             comingSoonMoviesList = await getMovies("true");
 
             List<contentList> rows = new List<contentList>();
-            foreach (availableMovies movie in nowShowingMoviesList)
-            {
-                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Now Showing", restIcon = poster(movie) });
-            }
-            foreach (availableMovies movie in comingSoonMoviesList)
-            {
-                rows.Add(new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = "Coming Soon", restIcon = poster(movie) });
-            }
+            rows.AddRange(nowShowingMoviesList.Select(movie => row(movie, "Now Showing")));
+            rows.AddRange(comingSoonMoviesList.Select(movie => row(movie, "Coming Soon")));
             ListView listView = FindViewById<ListView>(Resource.Id.lvMovies);
             listView.Adapter = new customThirdAdapter(this, rows);
             listView.ItemClick += (sender, e) =>
@@ -59,10 +53,11 @@ namespace lorveNix
             };
         }
 
-        //the poster, as newMovieView shows it
-        private string poster(availableMovies movie)
+        //a film's row: its name, whether it shows now or soon, and its poster as newMovieView shows it
+        private contentList row(availableMovies movie, string showing)
         {
-            return movie.posterimageurl == "" ? splashActivity.fileServerURL + "/images/privivo_logo.png" : splashActivity.fileServerURL + "/images/cinemas/" + movie.posterimageurl.Replace(" ", "%20");
+            string poster = movie.posterimageurl == "" ? "/images/privivo_logo.png" : "/images/cinemas/" + movie.posterimageurl.Replace(" ", "%20");
+            return new contentList { contentName = movie.moviename, contentID = Convert.ToString(movie.movieid), cuisineName = showing, restIcon = splashActivity.fileServerURL + poster };
         }
 
         private async System.Threading.Tasks.Task<List<availableMovies>> getMovies(string comingSoon)

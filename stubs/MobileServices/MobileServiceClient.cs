@@ -48,10 +48,11 @@ namespace Microsoft.WindowsAzure.MobileServices
                 }).ToList();
             }
             string start, end;
-            if (parameters.TryGetValue("endno", out end) && int.Parse(end) > 0)
+            int last = parameters.TryGetValue("endno", out end) ? int.Parse(end) : 0;
+            if (last > 0)
             {
                 int first = parameters.TryGetValue("startno", out start) ? int.Parse(start) : 1;
-                rows = rows.Where((row, index) => index + 1 >= first && index + 1 <= int.Parse(end)).ToList();
+                rows = rows.Where((row, index) => index + 1 >= first && index + 1 <= last).ToList();
             }
             return Task.FromResult(new JArray(rows).ToObject<T>());
         }

@@ -170,9 +170,9 @@ namespace Android.Host
                     {
                         Run(delegate
                         {
-                            alert.Dismiss();
                             if (b.Value != null)
                                 b.Value(alert, new DialogClickEventArgs(-1 - i));
+                            alert.Dismiss();
                         });
                         return;
                     }
@@ -491,18 +491,11 @@ namespace Android.Host
 
         static void Open(Intent intent)
         {
-            if ((intent.Flags & ActivityFlags.ClearTop) != 0)
-            {
-                Activity existing = stack.LastOrDefault(a => a.GetType() == intent.Component);
-                if (existing != null)
-                {
-                    foreach (Activity above in stack.Skip(stack.IndexOf(existing) + 1).Reverse().ToList())
-                        Destroy(above);
-                    if (!inBackground)
-                        Bring(existing);
-                    return;
-                }
-            }
+            // CLEAR_TOP (standard launch mode): an instance already in the stack goes with everything above it, and a new one is made
+            List<Activity> cleared = new List<Activity>();
+            Activity existing = stack.LastOrDefault(a => a.GetType() == intent.Component);
+            if ((intent.Flags & ActivityFlags.ClearTop) != 0 && existing != null)
+                cleared = stack.Skip(stack.IndexOf(existing)).Reverse().ToList();
             Activity previous = Current;
             if (previous != null)
                 Pause(previous);
@@ -519,6 +512,8 @@ namespace Android.Host
                 if (previous != null && stages.ContainsKey(previous))
                     Stop(previous);
             }
+            foreach (Activity gone in cleared)
+                Destroy(gone);
         }
 
         internal static void Finish(Activity activity)
@@ -531,9 +526,14 @@ namespace Android.Host
                 bool wasTop = activity == Current;
                 Pause(activity);
                 stack.Remove(activity);
-                if (wasTop && Current != null && !inBackground)
-                    Bring(Current);
                 Destroy(activity);
+                // the one now on top comes back after the starts already asked for, which go above it
+                if (wasTop)
+                    Post(delegate
+                    {
+                        if (Current != null && !Current.finishing && !inBackground)
+                            Bring(Current);
+                    });
             });
         }
 

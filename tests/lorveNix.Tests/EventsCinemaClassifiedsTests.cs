@@ -167,8 +167,11 @@ namespace lorveNix.Tests
             Device.Press("SUBMIT");
 
             Assert.Contains("Company Name is required", App.Screen);
+            Assert.DoesNotContain("[txtFirstName]", App.Screen);
             Assert.Empty(App.Table("T_TRN_EMAILS"));
             Device.Press("OK");
+            Device.Tap("btnAds");
+            Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtlastName", "Acme");
             Device.TypeText("txtPhone", "9988");
             Device.TypeText("txtEmail", "amal@acme.zz");

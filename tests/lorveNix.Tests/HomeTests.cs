@@ -97,10 +97,22 @@ namespace lorveNix.Tests
             Assert.Contains("Phone is required", screen);
             Assert.Contains("Invalid Email Address", screen);
             Assert.DoesNotContain("Name is required\n", screen.Replace("Company Name is required", ""));
-            Assert.Contains("-- dialog: Join us --", screen);
+            Assert.DoesNotContain("-- dialog: Join us --", screen);
+            Assert.Empty(App.Table("T_TRN_EMAILS"));
+
+            // a new form, empty: what the first try gave does not count
+            Device.Press("OK");
+            Device.Tap("Join us");
+            Device.TypeText("txtLastName", "Acme");
+            Device.TypeText("txtPhone", "+968 2400 0000");
+            Device.TypeText("txtEmail", "amal@acme.zz");
+            Device.Press("SUBMIT");
+            Assert.Contains("Name is required", App.Screen);
             Assert.Empty(App.Table("T_TRN_EMAILS"));
 
             Device.Press("OK");
+            Device.Tap("Join us");
+            Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtLastName", "Acme");
             Device.TypeText("txtPhone", "+968 2400 0000");
             Device.TypeText("txtEmail", "amal@acme.zz");
@@ -137,19 +149,31 @@ namespace lorveNix.Tests
         public void ReturningFromTheBackgroundRestartsFromTheSplashButBackDoesNot()
         {
             App.Launch();
+            main first = (main)Device.Current;
             Device.TapRow(3);
-            Android.App.Activity menu = Device.Current;
             Device.Back();
+            // back starts the home screen with CLEAR_TOP: a new one in place of the old one and the menu
             Assert.IsType<main>(Device.Current);
-            Assert.DoesNotContain(menu, Device.Activities);
+            Assert.NotSame(first, Device.Current);
+            Assert.Single(Device.Activities);
             main home = (main)Device.Current;
 
-            Device.TapRow(3);
+            Device.Network(false);
             Device.Home();
             Device.Return();
             Assert.IsType<main>(Device.Current);
             Assert.NotSame(home, Device.Current);
-            Assert.Single(Device.Activities);
+            Assert.StartsWith("No internet connection", Device.Toasts.Last());
+
+            // from a menu: one restart, above the home screen it was opened from
+            Device.Network(true);
+            home = (main)Device.Current;
+            Device.TapRow(3);
+            Device.Home();
+            Device.Return();
+            Assert.IsType<main>(Device.Current);
+            Assert.Equal(2, Device.Activities.Count);
+            Assert.Same(home, Device.Activities[0]);
         }
 
         [Fact]

@@ -108,7 +108,10 @@ namespace lorveNix.Tests
             Assert.Contains("Email is required", App.Screen);
             Assert.Empty(App.Table("General_RESERVATION"));
 
+            Assert.DoesNotContain("[txtFirstName]", App.Screen);
             Device.Press("OK");
+            Device.Tap("trSendOnlneReservation");
+            Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtLastName", "Said");
             Device.TypeText("txtPhone", "9988 7766");
             Device.TypeText("txtEmail", "amal@acme.zz");

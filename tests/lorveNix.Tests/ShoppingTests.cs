@@ -86,7 +86,9 @@ namespace lorveNix.Tests
             Device.Tap("trOnlineEnquiry");
             Device.Press("SUBMIT");
             Assert.Contains("Name is required", App.Screen);
+            Assert.DoesNotContain("[txtFirstName]", App.Screen);
             Device.Press("OK");
+            Device.Tap("trOnlineEnquiry");
             Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtPhone", "9988");
             Device.TypeText("txtEmail", "amal@acme.zz");

@@ -178,7 +178,7 @@ namespace lorveNix
 
 			if (string.IsNullOrEmpty (movieTrailerYID)) 
 			{
-				trailerSection.RemoveView (cinemasSection);
+				cinemasSection.RemoveView (trailerSection);
 			} 
 			else 
 			{

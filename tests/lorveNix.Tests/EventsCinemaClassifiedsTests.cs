@@ -67,7 +67,7 @@ namespace lorveNix.Tests
             Device.TapRow(6);
 
             Assert.IsType<newCinemasHome>(Device.Current);
-            Assert.Equal(new[] { "The Long Road | Now Showing", "Desert Moon | Coming Soon" }, App.Rows.Select(r => r.Substring(r.IndexOf(" | ") + 3)));
+            Assert.Equal(new[] { "The Long Road | Now Showing", "Salt Road | Now Showing", "Desert Moon | Coming Soon" }, App.Rows.Select(r => r.Substring(r.IndexOf(" | ") + 3)));
             Device.TapRow(0);
 
             Assert.IsType<newMovieView>(Device.Current);
@@ -87,6 +87,13 @@ namespace lorveNix.Tests
             Device.TapRow(6);
             Assert.IsType<newCinemasHome>(Device.Current);
             Device.TapRow(1);
+            // no trailer: the cinemas and their show times stay
+            Assert.DoesNotContain("[wvTrailer]", App.Screen);
+            Assert.Contains("[txtShowTimings] Screen 2 : 6:15 PM", App.Screen);
+
+            App.Launch();
+            Device.TapRow(6);
+            Device.TapRow(2);
             Assert.Equal("Coming Soon", App.Title);
             Assert.DoesNotContain("[txtCinemaName]", App.Screen);
             Assert.DoesNotContain("[txtMovieGenre]", App.Screen);

@@ -69,6 +69,7 @@ namespace lorveNix.Tests
             Assert.Contains("[txtHappyHrs] 5 PM - 7 PM", screen);
             Assert.Contains("[txtDistance] 7.3 Kms", screen);
             Assert.Contains("[txtDesc] A bar in Qurum", screen);
+            Assert.Contains("[nightLifeuxurySampleMenu]", screen);
 
             Device.Tap("trTelNo");
             Assert.Equal("android.intent.action.VIEW data=tel:+968 2400 0102", Device.IntentsToOtherApps.Last().ToString());

@@ -101,6 +101,11 @@ namespace lorveNix
         {
             if ((nightLifeHeadType == "PubBar") || (nightLifeHeadType == "SportsBar") || (nightLifeHeadType == "outdoorBar"))
             {
+                if (nightLifeType == null)
+                {
+                    nightLifeType = "";
+                }
+
                 Dictionary<string, string> inParamsNightBars = new Dictionary<string, string>() {
                                         { "nlType", nightLifeHeadType.Replace("'","''") },
                                         { "curlat", main._currentLatitude.ToString() },

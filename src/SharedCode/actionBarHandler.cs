@@ -1,18 +1,13 @@
 using Android.App;
-using Android.Widget;
 
 namespace lorveNix
 {
-    //puts the app's title bar (custom_titlebar) on the activity's action bar, showing the activity's current title
+    //the activity's action bar shows its title, as Android's action bar does: the title the activity has, also when it sets it later
     public class actionBarHandler
     {
         public actionBarHandler(Activity activity)
         {
-            ActionBar bar = activity.ActionBar;
-            bar.SetDisplayShowTitleEnabled(false);
-            bar.SetDisplayShowCustomEnabled(true);
-            bar.SetCustomView(Resource.Layout.custom_titlebar);
-            bar.CustomView.FindViewById<TextView>(Resource.Id.titlashopcategoryview).Text = activity.Title;
+            activity.ActionBar.SetDisplayShowTitleEnabled(true);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace Android.App
 
         public ActionBar ActionBar
         {
-            get { return actionBar ?? (actionBar = new ActionBar(this)); }
+            get { return actionBar ?? (actionBar = new ActionBar()); }
         }
 
         public Window Window
@@ -82,10 +82,7 @@ namespace Android.App
 
         public View FindViewById(int id)
         {
-            View found = content != null ? content.FindViewById(id) : null;
-            if (found == null && actionBar != null && actionBar.CustomView != null)
-                found = actionBar.CustomView.FindViewById(id);
-            return found;
+            return content != null ? content.FindViewById(id) : null;
         }
 
         public T FindViewById<T>(int id) where T : View
@@ -119,23 +116,9 @@ namespace Android.App
 
     public class ActionBar : Java.Lang.Object
     {
-        readonly Activity activity;
-
-        internal ActionBar(Activity activity) { this.activity = activity; }
-
         internal bool showTitle = true;
-        internal bool showCustom;
-
-        public View CustomView { get; private set; }
 
         public void SetDisplayShowTitleEnabled(bool showTitle) { this.showTitle = showTitle; }
-
-        public void SetDisplayShowCustomEnabled(bool showCustom) { this.showCustom = showCustom; }
-
-        public void SetCustomView(int resId)
-        {
-            CustomView = activity.LayoutInflater.Inflate(resId, null);
-        }
     }
 
     public class DialogClickEventArgs : EventArgs

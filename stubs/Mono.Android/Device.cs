@@ -281,10 +281,7 @@ namespace Android.Host
 
         static string ShownTitle(Activity activity)
         {
-            ActionBar bar = activity.ActionBar;
-            if (bar.showCustom && bar.CustomView != null)
-                return string.Join(" ", Leaves(bar.CustomView));
-            return activity.Title;
+            return activity.ActionBar.showTitle ? activity.Title : "";
         }
 
         static void Print(View view, StringBuilder s, string indent)

@@ -16,7 +16,7 @@ namespace lorveNix.Tests
             Device.TapRow(0);
 
             Assert.IsType<giftShop>(Device.Current);
-            Assert.Equal("Gifts", App.Title);
+            Assert.Equal("Flowers", App.Title);
             Assert.Equal(10, App.Rows.Count);
             Assert.StartsWith("image: " + splashActivity.fileServerURL + "/images/gifts/301.png | Amaryllis | Ruwi", App.Rows[0]);
             Device.ScrollToEnd();

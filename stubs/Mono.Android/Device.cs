@@ -521,8 +521,6 @@ namespace Android.Host
                 if (!stages.ContainsKey(activity))
                     return;
                 bool wasTop = activity == Current;
-                Pause(activity);
-                stack.Remove(activity);
                 Destroy(activity);
                 // the one now on top comes back after the starts already asked for, which go above it
                 if (wasTop)

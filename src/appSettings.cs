@@ -58,7 +58,7 @@ namespace lorveNix
             base.OnPostExecute(result);
             try
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
             }
             catch
             { }
@@ -88,7 +88,7 @@ namespace lorveNix
         public loadingAsyncClass(Android.Content.Context context, string waitMsg)
         {
             _context = context;
-            _waitMessage = lorveNix.activitySpinner._loadingText;
+            _waitMessage = waitMsg;
         }
 
         //on pre execute

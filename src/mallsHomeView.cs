@@ -37,7 +37,7 @@ namespace lorveNix
         List<shopcategory> _catlist;
 
         //on create
-        protected override void OnCreate(Bundle bundle)
+        protected override async void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
 
@@ -98,7 +98,7 @@ namespace lorveNix
                 {
                     //line1
                     chkapi = 0;
-                    getMallCategory(contentID);
+                    await getMallCategory(contentID);
                     //line 2
                     setLinks(contentID);
                 }
@@ -106,11 +106,11 @@ namespace lorveNix
                 {
                     System.Console.WriteLine("//////////Error:" + _exs.ToString());
                 }
-                _progDialog.Hide();
+                _progDialog.Dismiss();
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 chk.showMsgInternet(this);
             }
         }
@@ -149,7 +149,7 @@ namespace lorveNix
         }
 
         //fetch the mall data from server
-        async private void getMallCategory(string id)
+        async private System.Threading.Tasks.Task getMallCategory(string id)
         {
             try
             {

@@ -154,7 +154,9 @@ namespace lorveNix
 
             Dictionary<string, string> parameters = new Dictionary<string, string> { { "searchArea", _txtArea.Replace("'", "''") }, { "searchAlpha", _txtAlpha.Replace("'", "''") }, { "section", searchType.Replace("'", "''") }, { "searchtype", searchField.Replace("'", "''") }, { "subsection", searchsubType.Replace("'", "''") } };
 
-            IEnumerable<RentAirlinesTravelseacrhS> aa = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<RentAirlinesTravelseacrhS>>("seacrhrentairlinestravelapi", HttpMethod.Post, parameters);
+            IEnumerable<RentAirlinesTravelseacrhS> aa;
+            try { aa = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<RentAirlinesTravelseacrhS>>("seacrhrentairlinestravelapi", HttpMethod.Post, parameters); }
+            catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
             IEnumerable<RentAirlinesTravelseacrhS> _seacList = aa;
             searchList = new List<RentAirlinesTravelseacrh>();
             for (int _slno = 0; _slno < _seacList.Count(); _slno++)
@@ -223,7 +225,7 @@ namespace lorveNix
             {
                 _adHandler.showAdBanner(this, _wv, adBannerName);
             }
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         private void _listView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)

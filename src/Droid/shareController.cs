@@ -65,7 +65,7 @@ namespace lorveNix
             Intent sharingIntent = new Intent(Android.Content.Intent.ActionSend);
             sharingIntent.SetType("text/plain");
             sharingIntent.SetPackage("com.whatsapp");
-            if (sharingIntent != null)
+            if (sharingIntent.ResolveActivity(sender.PackageManager) != null)
             {
                 sharingIntent.PutExtra(Intent.ExtraText, "I am checking out " + checkOutName + " using the LanmeNix App. Have you got any tips or suggestions? This app is awesome, So simple to use and FREE to download.");
                 sender.StartActivity(Intent.CreateChooser(sharingIntent, "Share with"));
@@ -123,7 +123,7 @@ namespace lorveNix
             Intent sharingIntent = new Intent(Android.Content.Intent.ActionSend);
             sharingIntent.SetType("text/plain");
             sharingIntent.SetPackage("com.whatsapp");
-            if (sharingIntent != null)
+            if (sharingIntent.ResolveActivity(sender.PackageManager) != null)
             {
                 sharingIntent.PutExtra(Intent.ExtraText, "This Deal is shown in LanmeNix App\n" + checkOutName + " ");
                 sender.StartActivity(Intent.CreateChooser(sharingIntent, "Share with"));

@@ -43,7 +43,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var shops = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("furnitureapi", HttpMethod.Post, parameters);
+            IEnumerable<shop_CommonCategory> shops;
+            try { shops = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("furnitureapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<furcontentList> rows = new List<furcontentList>();
             foreach (shop_CommonCategory shop in shops)
             {

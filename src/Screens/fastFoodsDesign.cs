@@ -39,7 +39,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var restaurants = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("fastfoodsapi", HttpMethod.Post, parameters);
+            IEnumerable<nightlife> restaurants;
+            try { restaurants = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("fastfoodsapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<fastFoodsList> rows = new List<fastFoodsList>();
             foreach (nightlife restaurant in restaurants)
             {

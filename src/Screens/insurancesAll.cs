@@ -66,7 +66,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var companies = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_BANKS>>("insurancesapi", HttpMethod.Post, parameters);
+            IEnumerable<T_MAS_BANKS> companies;
+            try { companies = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_BANKS>>("insurancesapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<insuranceContentList> rows = new List<insuranceContentList>();
             foreach (T_MAS_BANKS company in companies)
             {

@@ -34,8 +34,16 @@ namespace lorveNix
 
         private async void getList()
         {
-            nowShowingMoviesList = await getMovies("false");
-            comingSoonMoviesList = await getMovies("true");
+            try
+            {
+                nowShowingMoviesList = await getMovies("false");
+                comingSoonMoviesList = await getMovies("true");
+            }
+            catch (Exception)
+            {
+                new checkInternet().showMsgInternet(this);
+                return;
+            }
 
             List<contentList> rows = new List<contentList>();
             rows.AddRange(nowShowingMoviesList.Select(movie => row(movie, "Now Showing")));

@@ -104,7 +104,7 @@ namespace lorveNix
 			}
 			else 
 			{			
-				_progDialog.Hide ();
+				_progDialog.Dismiss ();
 				//Shows connectivity message
 				ci.showMsgInternet (this);
 			}			
@@ -268,7 +268,7 @@ namespace lorveNix
 
 		private void completeSection()
 		{
-			_progDialog.Hide ();
+			_progDialog.Dismiss ();
 		}
 
 		private async void getAvailableCinemas()
@@ -279,7 +279,9 @@ namespace lorveNix
 				{ "curlong", main._currentLongitude.ToString() },
 				{"movieid", movieID.Replace("'","''")}
 			};
-			var data = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<availableCinemas>> ("availablecinemasapi", System.Net.Http.HttpMethod.Post, parameters);   
+			IEnumerable<availableCinemas> data;
+			try { data = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<availableCinemas>> ("availablecinemasapi", System.Net.Http.HttpMethod.Post, parameters); }
+			catch (Exception) { _progDialog.Dismiss (); ci.showMsgInternet (this); return; }
 			foreach (availableCinemas g in data)
 			{				
 				availCinemasList.Add (g);
@@ -297,7 +299,9 @@ namespace lorveNix
 			var parameters = new Dictionary<string, string> {
 				{"movieid", movieID.Replace("'","''")}
 			};
-			var data = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<availableCinemaScreens>> ("availablecinemascreensapi", System.Net.Http.HttpMethod.Post, parameters);   
+			IEnumerable<availableCinemaScreens> data;
+			try { data = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<availableCinemaScreens>> ("availablecinemascreensapi", System.Net.Http.HttpMethod.Post, parameters); }
+			catch (Exception) { _progDialog.Dismiss (); ci.showMsgInternet (this); return; }
 			foreach (availableCinemaScreens g in data)
 			{				
 				availCinemaScreensList.Add (g);
@@ -386,7 +390,7 @@ namespace lorveNix
 				cinemasSection.AddView (popupView);
 			}
 
-			_progDialog.Hide ();
+			_progDialog.Dismiss ();
 		}
 
 		//Starts the "activity in the background" handling process

@@ -97,7 +97,7 @@ namespace lorveNix
 			//When the progress reaches 100 it is assumed the page is loaded
 			if (newProgress == 100) 
 			{
-				_progDialog.Hide ();
+				_progDialog.Dismiss ();
 			}
 			//Allows url progress bar to load as the progress takes place
 			_context.SetProgress (newProgress * 100);	

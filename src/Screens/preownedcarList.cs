@@ -37,7 +37,9 @@ namespace lorveNix
             {
                 { "contype", contype.Replace("'", "''") }
             };
-            var cars = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PREOWNED_CARS>>("preownedcarsapi", HttpMethod.Post, parameters);
+            IEnumerable<T_MAS_PREOWNED_CARS> cars;
+            try { cars = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PREOWNED_CARS>>("preownedcarsapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<preautoCarList> rows = new List<preautoCarList>();
             foreach (T_MAS_PREOWNED_CARS car in cars)
             {

@@ -37,7 +37,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var properties = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<seller_accom_details>>("realestateapi", HttpMethod.Post, parameters);
+            IEnumerable<seller_accom_details> properties;
+            try { properties = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<seller_accom_details>>("realestateapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<propertyList> rows = new List<propertyList>();
             foreach (seller_accom_details property in properties)
             {

@@ -43,7 +43,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var malls = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_Malls>>("shopmallsapi", HttpMethod.Post, parameters);
+            IEnumerable<shop_Malls> malls;
+            try { malls = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_Malls>>("shopmallsapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             _azureList = malls.ToList();
 
             List<allShoppingList> rows = new List<allShoppingList>();

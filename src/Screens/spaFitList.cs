@@ -49,7 +49,9 @@ namespace lorveNix
                 { "searchArea", area.Replace("'", "''") },
                 { "searchAlpha", alpha.Replace("'", "''") }
             };
-            var spas = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<spaFitness>>("spafitnessapi", HttpMethod.Post, parameters);
+            IEnumerable<spaFitness> spas;
+            try { spas = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<spaFitness>>("spafitnessapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             _azureList = spas.ToList();
 
             List<nightLifeContentList> rows = new List<nightLifeContentList>();

@@ -34,7 +34,9 @@ namespace lorveNix
                 { "curlat", main._currentLatitude.ToString() },
                 { "curlong", main._currentLongitude.ToString() }
             };
-            var restaurants = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("themenightsapi", HttpMethod.Post, parameters);
+            IEnumerable<nightlife> restaurants;
+            try { restaurants = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("themenightsapi", HttpMethod.Post, parameters); }
+            catch (Exception) { new checkInternet().showMsgInternet(this); return; }
             List<themeNightsList> rows = new List<themeNightsList>();
             foreach (nightlife restaurant in restaurants)
             {

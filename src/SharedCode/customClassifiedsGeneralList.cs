@@ -72,6 +72,10 @@ namespace lorveNix
             {
                 generalIcon.SetUrlDrawable(item.generalImage);
             }
+            else
+            {
+                generalIcon.SetImageURI(null);
+            }
 
             return view;
         }

@@ -65,7 +65,7 @@ namespace lorveNix
         {
             base.OnPostExecute(result);
             pg.Dismiss();
-            if (result.ToString() == true.ToString())
+            if ((bool)result)
             {
                 Toast.MakeText(_context, _successMessage, ToastLength.Short).Show();
             }

@@ -55,7 +55,7 @@ namespace lorveNix
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 internetCheck.showMsgInternet(this);
                 
             }
@@ -117,7 +117,9 @@ namespace lorveNix
             dicValue.Add("endno", listCount.endCount.ToString());
             dicValue.Add("inputdate", inputdate.Replace("'", "''"));
 
-            IEnumerable<tEvents_json> dt = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<tEvents_json>>("eventsapi", System.Net.Http.HttpMethod.Post, dicValue);
+            IEnumerable<tEvents_json> dt;
+            try { dt = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<tEvents_json>>("eventsapi", System.Net.Http.HttpMethod.Post, dicValue); }
+            catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
 
 
@@ -450,7 +452,7 @@ namespace lorveNix
 
 
 
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         void listView_Scroll(object sender, AbsListView.ScrollEventArgs e)
@@ -477,7 +479,7 @@ namespace lorveNix
 
             showResultDetail.PutExtra("contentID", cList.contentID);
             this.StartActivity(showResultDetail);
-            _progDialog.Hide();
+            _progDialog.Dismiss();
 
         }
         #endregion

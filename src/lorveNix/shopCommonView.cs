@@ -202,7 +202,7 @@ namespace lorveNix
                             layout = this.LayoutInflater.Inflate(Resource.Layout.OnlineEnquiryForm1, null);
 
                             var contentPanel = layout.FindViewById<LinearLayout>(Resource.Id.contentPanel);
-                            contentPanel.LayoutParameters.Width = (int)(widthInDp / 100 * 80 * displayDensity + 0.5f);
+                            contentPanel.LayoutParameters.Width = (int)(widthInDp / 100 * 80 + 0.5f);
 
                             EditText txtFirstName = layout.FindViewById<EditText>(Resource.Id.txtFirstName);
                             EditText txtPhone = layout.FindViewById<EditText>(Resource.Id.txtPhone);
@@ -237,6 +237,7 @@ namespace lorveNix
 
                             builder.SetPositiveButton("SUBMIT", (o, args) =>
                             {
+                                validFirstName = validPhone = validEmail = false;
 
                                 string strBody = "<table cellpadding='0' cellspacing='5' border='0'>" +
                                                    "<tr>" +
@@ -294,7 +295,7 @@ namespace lorveNix
                                 if (txtEmail.Text.Length != 0)
                                 {
 
-                                    Regex emailRegex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                                    Regex emailRegex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 
                                     Match emailMatch1 = emailRegex.Match(txtEmail.Text);
 
@@ -435,11 +436,11 @@ namespace lorveNix
 
 
 
-                _progDialog.Hide();
+                _progDialog.Dismiss();
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 ci.showMsgInternet(this);
             }
         }
@@ -453,8 +454,16 @@ namespace lorveNix
             parameters.Add("contentid", cID);
             parameters.Add("contype", conType.Replace("'", "''"));
 
-            var menus = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_FURNITURES_MENU_JSON>>
+            IEnumerable<T_MAS_FURNITURES_MENU_JSON> menus;
+            try
+            {
+                menus = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_FURNITURES_MENU_JSON>>
                     ("generalservicesapi", HttpMethod.Post, parameters);
+            }
+            catch (Exception)
+            {
+                menus = new List<T_MAS_FURNITURES_MENU_JSON>();
+            }
 
             //Check atleast one menu available
 

@@ -174,6 +174,12 @@ namespace Android.Content
             return extras.TryGetValue(name, out value) ? value as string : null;
         }
 
+        // The app that takes it: the device has one for each intent the app hands on (the host records them).
+        public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm)
+        {
+            return new ComponentName();
+        }
+
         public static Intent CreateChooser(Intent target, string title)
         {
             Intent chooser = new Intent(ActionChooser);

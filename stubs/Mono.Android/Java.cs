@@ -12,11 +12,14 @@ namespace Java.Lang
         public static implicit operator Object(bool value) { return new Object(value); }
         public static implicit operator Object(int value) { return new Object(value); }
         public static implicit operator Object(string value) { return new Object(value); }
+        public static explicit operator bool(Object value) { return (bool)value.value; }
 
         public void Dispose() { }
 
         public override string ToString()
         {
+            if (value is bool)
+                return (bool)value ? "true" : "false";
             return value != null ? value.ToString() : base.ToString();
         }
     }

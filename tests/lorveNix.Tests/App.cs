@@ -3,9 +3,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
+using Android.App;
 using Android.Host;
+using Android.Views;
 using Newtonsoft.Json.Linq;
+using Xunit;
 
 namespace lorveNix.Tests
 {
@@ -58,6 +62,27 @@ namespace lorveNix.Tests
             {
                 return Regex.Matches(Screen, @"^  +#\d+: (.*)$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Groups[1].Value).ToList();
             }
+        }
+
+        // The server fails every call to that custom API or table from now on (its file is gone), as on a dropped connection.
+        public static void Fail(string name)
+        {
+            File.Delete(Path.Combine(DataFolder, name + ".json"));
+        }
+
+        // What a failed load leaves: the app still running, its spinner gone and the connection message shown.
+        public static void AssertLoadFailed()
+        {
+            Assert.NotNull(Device.Current);
+            Assert.DoesNotContain(Device.OpenDialogs, d => d is ProgressDialog);
+            Assert.StartsWith("No internet connection", Device.Toasts.Last());
+        }
+
+        // The view with that id in the form (dialog) on screen.
+        public static View FormView(int id)
+        {
+            AlertDialog form = (AlertDialog)Device.OpenDialogs.Last(d => !(d is ProgressDialog));
+            return ((View)typeof(AlertDialog).GetField("view", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).FindViewById(id);
         }
 
         // The rows of a table or custom API file of the server's data.

@@ -29,6 +29,14 @@ namespace lorveNix.Tests
 
             Device.ScrollToEnd();
             Assert.Equal(12, App.Rows.Select(r => r.Split(" | ")[1]).Distinct().Count());
+
+            App.Launch();
+            App.Fail("eventsapi");
+            Device.TapRow(4);
+            Device.Tap("Show Events");
+            Assert.IsType<events>(Device.Current);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -98,6 +106,25 @@ namespace lorveNix.Tests
             Assert.DoesNotContain("[txtCinemaName]", App.Screen);
             Assert.DoesNotContain("[txtMovieGenre]", App.Screen);
             Assert.Contains("[imgMovie] image: " + splashActivity.fileServerURL + "/images/privivo_logo.png", App.Screen);
+
+            // a film whose cinemas, or their screens, can't be had keeps its details
+            foreach (string api in new[] { "availablecinemasapi", "availablecinemascreensapi" })
+            {
+                App.Launch();
+                App.Fail(api);
+                Device.TapRow(6);
+                Device.TapRow(0);
+                Assert.Contains("[txtMovieName] The Long Road", App.Screen);
+                Assert.DoesNotContain("[txtCinemaName]", App.Screen);
+                App.AssertLoadFailed();
+            }
+
+            App.Launch();
+            App.Fail("availablemoviesapi");
+            Device.TapRow(6);
+            Assert.IsType<newCinemasHome>(Device.Current);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -122,6 +149,16 @@ namespace lorveNix.Tests
             Device.TapRow(10);
             Assert.IsType<classifiedsGeneralView>(Device.Current);
             Assert.Equal("911", Device.Current.Intent.GetStringExtra("accomid"));
+
+            App.Launch();
+            Device.TapRow(11);
+            Device.TapRow(1);
+            Device.TapRow(1);
+            App.Fail("cfgenerallistapi");
+            Device.Tap("Search");
+            Assert.IsType<classifiedsGeneralList>(Device.Current);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -144,7 +181,12 @@ namespace lorveNix.Tests
 
             Assert.Equal("Al Angham", App.Title);
             string menu = App.Screen.Substring(App.Screen.IndexOf("Sample Menu"));
-            Assert.Equal("Sample Menu\nLunch\nStarters\nHummus\n2\nDinner\nSoups\nLentil soup\n2\nMains\nGrilled hammour\n9\n", menu);
+            Assert.Equal("Sample Menu\nLunch\nStarters\nHummus\n2\nDinner\nStarters\nFattoush\n3\nSoups\nLentil soup\n2\nMains\nGrilled hammour\n9\n", menu);
+
+            // the menu can't be had: the screen opens without it
+            App.Fail("samplemenuapirestaurant");
+            Device.Start(typeof(splashActivity).Assembly, "eoSampleMenu", new System.Collections.Generic.Dictionary<string, string> { { "restrID", "1" }, { "eoType", "finedining" } });
+            Assert.Equal("Sample Menu\n", App.Screen.Substring(App.Screen.IndexOf("Sample Menu")));
         }
 
         [Fact]
@@ -170,6 +212,7 @@ namespace lorveNix.Tests
             App.Start("advertise", "passcontentType", "advert");
             Assert.Contains("[txtTerms2] Accuracy of Information", App.Screen);
             Device.Tap("btnAds");
+            Assert.Equal(560, App.FormView(Resource.Id.lnlEx).LayoutParameters.Width);
             Device.TypeText("txtFirstName", "Amal");
             Device.Press("SUBMIT");
 

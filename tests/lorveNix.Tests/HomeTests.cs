@@ -34,6 +34,11 @@ namespace lorveNix.Tests
             }
             Assert.Contains("#0 (header/footer): image: " + splashActivity.fileServerURL + "/images/apphomeicons/homeheader31.png", App.Screen);
             Assert.Contains("[wvadbanner] web: http://www.cityguide.example/adbanners/mainmobileBanner.asp?id=mainbanner", App.Screen);
+
+            // the header image and the footer are rows too, but no section
+            Device.TapRow(0);
+            Device.TapRow(sections.Length + 1);
+            Assert.Single(Device.Activities);
         }
 
         [Fact]
@@ -132,6 +137,7 @@ namespace lorveNix.Tests
         public void OfflineShowsTheMessageInsteadOfBannerAndSubSections()
         {
             App.Launch();
+            int toasts = Device.Toasts.Count;
             Device.Network(false);
             Device.Home();
             Device.Return();
@@ -142,7 +148,7 @@ namespace lorveNix.Tests
             Device.TapRow(3);
             Assert.IsType<commonHome>(Device.Current);
             Assert.Empty(App.Rows);
-            Assert.Equal(2, Device.Toasts.Count(t => t.StartsWith("No internet connection")));
+            Assert.Equal(2, Device.Toasts.Skip(toasts).Count(t => t.StartsWith("No internet connection")));
         }
 
         [Fact]

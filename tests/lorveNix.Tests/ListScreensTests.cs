@@ -16,6 +16,18 @@ namespace lorveNix.Tests
                 Device.TapRow(subSection);
         }
 
+        // The list opens empty with the message when its API fails.
+        static void OpenFailing(string api, int section, int subSection)
+        {
+            App.Launch();
+            App.Fail(api);
+            Device.TapRow(section);
+            if (subSection >= 0)
+                Device.TapRow(subSection);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
+        }
+
         [Fact]
         public void FastFoodsShowCuisineAndDistance()
         {
@@ -23,6 +35,8 @@ namespace lorveNix.Tests
             Assert.IsType<fastFoodsDesign>(Device.Current);
             Assert.Equal(new[] { "image: " + splashActivity.fileServerURL + "/images/eo/1001.png | Burger Barn | Burgers | 1.8 Kms",
                                  "image: " + splashActivity.fileServerURL + "/images/eo/1002.png | Shawarma Stop | Arabic" }, App.Rows);
+
+            OpenFailing("fastfoodsapi", 1, 0);
         }
 
         [Fact]
@@ -31,6 +45,8 @@ namespace lorveNix.Tests
             Open(1, 1);
             Assert.IsType<thNighDayDesign>(Device.Current);
             Assert.Equal(new[] { "image: " + splashActivity.fileServerURL + "/images/eo/1011.png | Curry House | Indian Night | 1.8 Kms" }, App.Rows);
+
+            OpenFailing("themenightsapi", 1, 1);
         }
 
         [Fact]
@@ -41,6 +57,8 @@ namespace lorveNix.Tests
             Assert.Equal("image: " + splashActivity.fileServerURL + "/images/classifieds/960.jpg | Sea view flat | Shatti Al Qurum | OMR 650 | 2 Bedrooms | image: "
                          + splashActivity.fileServerURL + "/images/sponsors/1.png", App.Rows[0]);
             Assert.Equal(2, App.Rows.Count);
+
+            OpenFailing("realestateapi", 14, -1);
         }
 
         [Fact]
@@ -51,6 +69,8 @@ namespace lorveNix.Tests
             Assert.Equal("Pre-Owned Car Dealers", App.Title);
             Assert.EndsWith("/images/dealers/1.png | Year: | Toyota | Land Cruiser | OMR 9,500 | 2019", App.Rows[0]);
             Assert.EndsWith("/images/dealers/1.png | Nissan | Patrol", App.Rows[1]);
+
+            OpenFailing("preownedcarsapi", 12, 0);
         }
 
         [Fact]
@@ -60,6 +80,8 @@ namespace lorveNix.Tests
             Assert.IsType<FurnitureList>(Device.Current);
             Assert.Equal("Office Furniture", App.Title);
             Assert.Equal(new[] { "image: " + splashActivity.fileServerURL + "/images/AppShop/1201.png | Desk Depot | Ghubra | 3.8 Kms" }, App.Rows);
+
+            OpenFailing("furnitureapi", 30, 0);
         }
 
         [Fact]
@@ -76,6 +98,8 @@ namespace lorveNix.Tests
             Assert.Equal("Car Insurance", App.Title);
             Assert.Contains("[btnArea] button: Ruwi", App.Screen);
             Assert.Equal(new[] { "Al Ahlia", "Oman United" }, App.Rows.Select(r => r.Split(" | ")[1]));
+
+            OpenFailing("insurancesapi", 29, 0);
         }
     }
 }

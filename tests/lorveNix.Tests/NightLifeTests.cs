@@ -32,6 +32,14 @@ namespace lorveNix.Tests
 
             Device.ScrollToEnd();
             Assert.Equal(12, App.Rows.Count);
+
+            App.Launch();
+            App.Fail("nightlifeapi");
+            Device.TapRow(3);
+            Device.TapRow(0);
+            Assert.IsType<nightLifeList>(Device.Current);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -54,6 +62,12 @@ namespace lorveNix.Tests
             Device.Tap("All");
             Assert.Contains("[optionArea] button: Area", App.Screen);
             Assert.Equal(10, App.Rows.Count);
+
+            App.Fail("seacrhrentairlinestravelapi");
+            Device.Tap("Area");
+            Assert.IsType<seacrhRentAirlinesTravel>(Device.Current);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -94,6 +108,13 @@ namespace lorveNix.Tests
             Assert.Equal(58.45, mapView.nlongi);
             Assert.Equal("Blue Marlin", mapView.mapName);
             Assert.Equal("Way 102, Qurum", mapView.Addr);
+
+            // offline: no endless spinner over an empty venue
+            OpenBars();
+            Device.Network(false);
+            Device.TapRow(1);
+            Assert.IsType<nightLifeView>(Device.Current);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -115,7 +136,7 @@ namespace lorveNix.Tests
             Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtLastName", "Said");
             Device.TypeText("txtPhone", "9988 7766");
-            Device.TypeText("txtEmail", "amal@acme.zz");
+            Device.TypeText("txtEmail", "amal@acme.info");
             Device.PickDate("spdrDate", new System.DateTime(2026, 12, 31));
             Device.Pick("spnrNoP", "4");
             Device.Pick("spinrPropCAt", "09:00 PM");
@@ -129,8 +150,20 @@ namespace lorveNix.Tests
             JObject mail = (JObject)App.Table("T_TRN_EMAILS").Single();
             Assert.Equal("book@bluemarlin.test.example", (string)mail["toEmail"]);
             Assert.Equal("Reservation from Amal", (string)mail["subject"]);
-            Assert.Equal("amal@acme.zz", (string)mail["cusEmail"]);
+            Assert.Equal("amal@acme.info", (string)mail["cusEmail"]);
             Assert.Contains("No. of People:&nbsp;</td><td align='left'>4</td>", (string)mail["body"]);
+
+            // the mail goes, but the reservation can't be recorded
+            App.Fail("General_RESERVATION");
+            Device.Tap("trSendOnlneReservation");
+            Device.TypeText("txtFirstName", "Amal");
+            Device.TypeText("txtLastName", "Said");
+            Device.TypeText("txtPhone", "9988 7766");
+            Device.TypeText("txtEmail", "amal@acme.zz");
+            Device.Press("RESERVE NOW");
+            Assert.IsType<nightLifeView>(Device.Current);
+            Assert.Equal(2, App.Table("T_TRN_EMAILS").Count);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -153,6 +186,13 @@ namespace lorveNix.Tests
             Assert.Equal("201", Device.Current.Intent.GetStringExtra("restrID"));
             Assert.Equal("Night Life", Device.Current.Intent.GetStringExtra("eoSubType"));
             Assert.Equal(new[] { "Mojito", "Martini" }, nightLifeView.consampleMenuList.Select(m => m.serviceName));
+
+            App.Launch();
+            App.Fail("nightclubsapi");
+            Device.TapRow(3);
+            Device.TapRow(1);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
     }
 }

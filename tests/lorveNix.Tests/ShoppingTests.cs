@@ -34,6 +34,13 @@ namespace lorveNix.Tests
             Assert.IsType<giftShopView>(Device.Current);
             Assert.Equal("302", Device.Current.Intent.GetStringExtra("contentID"));
             Assert.Equal("Flowers", Device.Current.Intent.GetStringExtra("giftShopType"));
+
+            App.Launch();
+            App.Fail("flowerssapi");
+            Device.TapRow(10);
+            Device.TapRow(0);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -57,6 +64,13 @@ namespace lorveNix.Tests
             Assert.Equal(new[] { "A - Z", "A", "B", "C" }, App.Rows);
             Device.TapRow(3);
             Assert.Equal(new[] { "Cell City" }, App.Rows.Select(r => r.Split(" | ")[1]));
+
+            App.Launch();
+            App.Fail("shopsmartapi");
+            Device.TapRow(2);
+            Device.TapRow(1);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -84,6 +98,7 @@ namespace lorveNix.Tests
             Device.Back();
 
             Device.Tap("trOnlineEnquiry");
+            Assert.Equal(560, App.FormView(Resource.Id.contentPanel).LayoutParameters.Width);
             Device.Press("SUBMIT");
             Assert.Contains("Name is required", App.Screen);
             Assert.DoesNotContain("[txtFirstName]", App.Screen);
@@ -105,6 +120,22 @@ namespace lorveNix.Tests
             Device.Tap("Directions");
             Assert.IsType<mapView>(Device.Current);
             Assert.Equal("Clear View Optics", mapView.mapName);
+
+            // its services can't be had: the shop shows without them
+            App.Launch();
+            Device.TapRow(2);
+            Device.TapRow(3);
+            App.Fail("generalservicesapi");
+            Device.TapRow(0);
+            Assert.IsType<shopCommonView>(Device.Current);
+            Assert.DoesNotContain("[trSampleMenu]", App.Screen);
+
+            App.Fail("shopcommonapi");
+            Device.Back();
+            Device.Back();
+            Device.TapRow(3);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -142,6 +173,13 @@ namespace lorveNix.Tests
             Device.Press("OK");
             Device.Tap("imgshoppingmallaboutus");
             Assert.IsType<shopMallView>(Device.Current);
+
+            App.Launch();
+            App.Fail("shopmallsapi");
+            Device.TapRow(2);
+            Device.TapRow(0);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]
@@ -162,6 +200,7 @@ namespace lorveNix.Tests
             Assert.DoesNotContain("[trwebsite]", App.Screen);
 
             Device.Tap("trOnlineEnquiry");
+            Assert.Equal(560, App.FormView(Resource.Id.layReserveATable).LayoutParameters.Width);
             Device.TypeText("txtFirstName", "Amal");
             Device.TypeText("txtLastName", "Said");
             Device.TypeText("txtPhone", "9988");
@@ -176,10 +215,29 @@ namespace lorveNix.Tests
             Assert.Equal("5/1/2027", (string)reservation["resDate"]);
             Assert.Single(App.Table("T_TRN_EMAILS"));
 
+            // the mail goes, but the reservation can't be recorded
+            App.Fail("General_RESERVATION");
+            Device.Tap("trOnlineEnquiry");
+            Device.TypeText("txtFirstName", "Amal");
+            Device.TypeText("txtLastName", "Said");
+            Device.TypeText("txtPhone", "9988");
+            Device.TypeText("txtEmail", "amal@acme.zz");
+            Device.Press("RESERVE NOW");
+            Assert.IsType<spaFitView>(Device.Current);
+            Assert.Equal(2, App.Table("T_TRN_EMAILS").Count);
+            App.AssertLoadFailed();
+
             Device.Tap("trSampleMenu");
             Assert.IsType<menuProdServices>(Device.Current);
             Assert.Equal("SPA", Device.Current.Intent.GetStringExtra("eoType"));
             Assert.Equal("Hot stone", spaFitView.consampleMenuList.Single().serviceName);
+
+            App.Launch();
+            App.Fail("spafitnessapi");
+            Device.TapRow(8);
+            Device.TapRow(0);
+            Assert.Empty(App.Rows);
+            App.AssertLoadFailed();
         }
 
         [Fact]

@@ -480,7 +480,7 @@ namespace lorveNix
 
 
             var menuTypeUnique = from x in allMenuList group x by x.menuType into y select y.First();
-            var menutitleUnique = from x in allMenuList group x by x.menutitle into y select y.First();
+            var menutitleUnique = from x in allMenuList group x by new { x.menuType, x.menutitle } into y select y.First();
             var sortedItemAllmenuTypeList = menuTypeUnique.OrderBy(x => x.menutypepriority);
             var sortedItemAllmenuTitleList = menutitleUnique.OrderBy(x => x.priority);
             allMenuList = allMenuList.OrderBy(x => x.menuItemPriority).ToList();

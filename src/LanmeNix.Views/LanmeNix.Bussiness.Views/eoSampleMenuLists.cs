@@ -50,7 +50,15 @@ namespace lorveNix
                 { "contentID", restrID },
                 { "contype", eoSubType }
             };
-            return splashActivity.MobileService.InvokeApiAsync<IEnumerable<T>>(api, HttpMethod.Post, parameters).Result.ToList();
+            try
+            {
+                return splashActivity.MobileService.InvokeApiAsync<IEnumerable<T>>(api, HttpMethod.Post, parameters).Result.ToList();
+            }
+            catch (System.Exception)
+            {
+                //no menu when the server can't give it
+                return new List<T>();
+            }
         }
     }
 }

@@ -114,7 +114,7 @@ namespace lorveNix
 				dView = this.LayoutInflater.Inflate (Resource.Layout.exhibitor, null);
 				
 				LinearLayout lnlEx = dView.FindViewById<LinearLayout>(Resource.Id.lnlEx);
-				lnlEx.LayoutParameters.Width=(int)(((widthInDp/100)*80) * scale + 0.5f);
+				lnlEx.LayoutParameters.Width=(int)(((widthInDp/100)*80) + 0.5f);
 
 				EditText txtFirstName = dView.FindViewById<EditText> (Resource.Id.txtFirstName);
 				EditText txtLastName = dView.FindViewById<EditText> (Resource.Id.txtlastName);
@@ -140,9 +140,10 @@ namespace lorveNix
 				bool validFirstName=false,validLastName=false,validPhone=false,validEmail=false;
 
 				d.SetPositiveButton ("SUBMIT", delegate {
+					validFirstName = validLastName = validPhone = validEmail = false;
 
 
-					Regex reg = new Regex (@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+					Regex reg = new Regex (@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 					Match m = reg.Match (txtEmail.Text);
 					String body= "<table cellpadding='0' cellspacing='5' border='0'>"
 													+"<tr><td colspan='2' align='left'></td></tr>"
@@ -214,11 +215,11 @@ namespace lorveNix
 
 
 
-			_progDialog.Hide ();
+			_progDialog.Dismiss ();
 			
 		
 			} else {
-				_progDialog.Hide ();
+				_progDialog.Dismiss ();
 				inetCheck.showMsgInternet (this);}
 		}
 	

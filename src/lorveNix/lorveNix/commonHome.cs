@@ -180,14 +180,14 @@ namespace lorveNix
 				}
 				else
 				{
-					_progDialog.Hide ();
+					_progDialog.Dismiss ();
 					netChk.showMsgInternet (this);
 				}
 			}
 			catch(Exception error)
 			{
                 System.Console.WriteLine("################" + error.Message.ToString() + "#####################");
-				_progDialog.Hide ();
+				_progDialog.Dismiss ();
 			}
 		}
 
@@ -200,7 +200,9 @@ namespace lorveNix
                     { "section", sectionType.Replace("'", "''")}
                 };
 
-                var results = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_SUB_SECTIONS>>("commonhomeapi", HttpMethod.Post, myParams);
+                IEnumerable<T_MAS_SUB_SECTIONS> results;
+                try { results = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_SUB_SECTIONS>>("commonhomeapi", HttpMethod.Post, myParams); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 _contentName = new List<ElectcontentList>();
                 for (int i = 0; i < results.Count(); i++)
@@ -257,11 +259,11 @@ namespace lorveNix
                 }
 
                 // Hide device standard progress spinner
-                _progDialog.Hide ();
+                _progDialog.Dismiss ();
             }
             catch (Exception)
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
             }
 		}
 			
@@ -813,7 +815,7 @@ namespace lorveNix
 				{
 					if (t.contentID == "")
 					{
-						_progDialog.Hide ();
+						_progDialog.Dismiss ();
 						return;
 					}
 					intent.SetClass (this, typeof(dealsview));
@@ -824,7 +826,7 @@ namespace lorveNix
 					intent.PutExtra ("Heading", t.contentName);
 					intent.PutExtra ("isSale", "");
 					this.StartActivity (intent);
-					_progDialog.Hide ();
+					_progDialog.Dismiss ();
 				}
 				else
 				{
@@ -867,7 +869,7 @@ namespace lorveNix
 				{
 					if(t.contentID == "")
 					{
-						_progDialog.Hide ();
+						_progDialog.Dismiss ();
 						return;
 					}
 					intent.SetClass (this, typeof(dealsview));
@@ -878,7 +880,7 @@ namespace lorveNix
 					intent.PutExtra ("Heading", t.contentName);
 					intent.PutExtra ("isSale", "");
 					this.StartActivity (intent);
-					_progDialog.Hide ();
+					_progDialog.Dismiss ();
 				} 
 				else 
 				{
@@ -949,6 +951,7 @@ namespace lorveNix
 					intent.AddFlags (ActivityFlags.NewTask);
 					intent.PutExtra ("sectionType", "Central Heating");
 					this.StartActivity (intent);
+					_progDialog.Dismiss ();
 				}
 				else if (t.subsecType == "HOME APPLIANCE")
 				{
@@ -1058,6 +1061,7 @@ namespace lorveNix
 					intent.AddFlags (ActivityFlags.NewTask);
 					intent.PutExtra ("sectionType", "Pets");
 					this.StartActivity (intent);
+					_progDialog.Dismiss ();
 				}
 				else
 				{

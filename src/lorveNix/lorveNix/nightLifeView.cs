@@ -306,7 +306,7 @@ namespace lorveNix
                             AlertDialog.Builder alert = new AlertDialog.Builder(this);
                             View customView = new View(this);
                             customView = LayoutInflater.Inflate(Resource.Layout.layout_reservation, null);
-                            customView.FindViewById<LinearLayout>(Resource.Id.llayoutReservation).LayoutParameters.Width = (int)((((widthInDp / 100) * 80) * displayDensity) + 0.5f);
+                            customView.FindViewById<LinearLayout>(Resource.Id.llayoutReservation).LayoutParameters.Width = (int)(((widthInDp / 100) * 80) + 0.5f);
                             EditText txtFirstName = customView.FindViewById<EditText>(Resource.Id.txtFirstName);
                             EditText txtLastName = customView.FindViewById<EditText>(Resource.Id.txtLastName);
                             EditText txtPhone = customView.FindViewById<EditText>(Resource.Id.txtPhone);
@@ -348,6 +348,7 @@ namespace lorveNix
 
                             alert.SetPositiveButton("RESERVE NOW", (sendAlert, args) =>
                             {
+                                validFirstName = validLastName = validPhone = validEmail = false;
                                 string dateString = Convert.ToString(dpReserve.DayOfMonth) + "/" +
                                                     Convert.ToString(dpReserve.Month + 1) + "/" +
                                                     Convert.ToString(dpReserve.Year);
@@ -383,7 +384,7 @@ namespace lorveNix
 
                                 if (txtEmail.Text.Length != 0)
                                 {
-                                    Regex emailRegex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                                    Regex emailRegex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                                     Match emailMatch = emailRegex.Match(txtEmail.Text);
 
                                     // if EmailAddress matching fails
@@ -432,7 +433,12 @@ namespace lorveNix
                     };
                 }
 
-                _progDialog.Hide();
+                _progDialog.Dismiss();
+            }
+            else
+            {
+                _progDialog.Dismiss();
+                _checkInternet.showMsgInternet(this);
             }
         }
 
@@ -560,7 +566,14 @@ namespace lorveNix
             resDate = resDate, 
             resTime = resTime};
 
-            await splashActivity.MobileService.GetTable<GeneralReservation.General_RESERVATION>().InsertAsync(resData);
+            try
+            {
+                await splashActivity.MobileService.GetTable<GeneralReservation.General_RESERVATION>().InsertAsync(resData);
+            }
+            catch (Exception)
+            {
+                new checkInternet().showMsgInternet(this);
+            }
         }
 
         private void showAdBanner(string bannerPath, string bannerLinkURL)

@@ -256,11 +256,11 @@ namespace lorveNix
 
                 //set action bar
                 actionBarHandler handleActionBar = new actionBarHandler(this);
-                _progDialog.Hide();
+                _progDialog.Dismiss();
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 checkNet.showMsgInternet(this);
             }
             

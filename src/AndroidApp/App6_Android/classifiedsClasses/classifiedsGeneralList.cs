@@ -141,7 +141,7 @@ namespace lorveNix
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 checkNet.showMsgInternet(this);
             }                       
         }
@@ -154,7 +154,9 @@ namespace lorveNix
             request.Add("title", title.Replace("'", "''"));
             request.Add("startno", listCount.startCount.ToString());
             request.Add("endno", listCount.endCount.ToString());
-            var result = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<seller_accom_details_jsonGeneral>>("cfgenerallistapi", HttpMethod.Post, request);
+            IEnumerable<seller_accom_details_jsonGeneral> result;
+            try { result = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<seller_accom_details_jsonGeneral>>("cfgenerallistapi", HttpMethod.Post, request); }
+            catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
             if (result.Count() == 0)
             {
@@ -305,7 +307,7 @@ namespace lorveNix
                 handleAd.showAdBanner(this, webViewAds, place_holder_name);
             }
 
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         void listView_Scroll(object sender, Android.Widget.AbsListView.ScrollEventArgs e)
@@ -329,7 +331,7 @@ namespace lorveNix
             intent.AddFlags(ActivityFlags.NewTask);
             intent.PutExtra("accomid", item.generalID);
             StartActivity(intent);
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         public override void OnBackPressed()

@@ -102,7 +102,7 @@ namespace lorveNix
                 if ((this.Resources.DisplayMetrics.Density < 1.5) && (widthInPixels >= 700) && (heightInPixels >= 950))
                 {
 
-                    myImage.LayoutParameters.Height = (int)((((heightInPixels / 100) * 50) * ((heightInPixels / 800) - 0.5f)));
+                    myImage.LayoutParameters.Height = (int)((((heightInPixels / 100) * 50) * ((heightInPixels / 800f) - 0.5f)));
 
 
                     myImage.SetScaleType(ImageView.ScaleType.FitXy);
@@ -241,12 +241,12 @@ namespace lorveNix
 
                 #endregion
 
-                _progDialog.Hide();
+                _progDialog.Dismiss();
 
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 internetCheck.showMsgInternet(this);
             }
         }

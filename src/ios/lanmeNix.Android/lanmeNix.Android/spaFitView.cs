@@ -323,7 +323,7 @@ namespace lorveNix
                             View view = new View(this);
                             view = LayoutInflater.Inflate(Resource.Layout.layReserveATable, null);
                             LinearLayout layReserveATable = view.FindViewById<LinearLayout>(Resource.Id.layReserveATable);
-                            layReserveATable.LayoutParameters.Width = (int)((((widthInDp / 100) * 80) * displayDensity) + 0.5f);
+                            layReserveATable.LayoutParameters.Width = (int)(((widthInDp / 100) * 80) + 0.5f);
 
                             var txtFirstName = view.FindViewById<EditText>(Resource.Id.txtFirstName);
                             var txtLastName = view.FindViewById<EditText>(Resource.Id.txtLastName);
@@ -361,6 +361,7 @@ namespace lorveNix
                             bool validEmail = false;
                             Builder.SetPositiveButton("RESERVE NOW", (s, x) =>
                             {
+                                validFirstName = validLastName = validPhone = validEmail = false;
                                 string selectedDate = Convert.ToString(dpReserve.DayOfMonth) + "/" + Convert.ToString(dpReserve.Month + 1) + "/" + Convert.ToString(dpReserve.Year);
                                 string sMess = "<table cellpadding='0' cellspacing='5' border='0'>" +
                                                                 "<tr><td colspan='2' align='left'></td></tr>" +
@@ -405,7 +406,7 @@ namespace lorveNix
                                 }
                                 if (txtEmail.Text.Length != 0)
                                 {
-                                    Regex re = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                                    Regex re = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                                     Match resMatch = re.Match(txtEmail.Text);
                                     if (resMatch.Success)
                                     {
@@ -459,7 +460,7 @@ namespace lorveNix
                 
             }
 
-            _progDialog.Hide();
+            _progDialog.Dismiss();
 
         }
         public override void OnBackPressed()
@@ -586,7 +587,14 @@ namespace lorveNix
             var item = new GeneralReservation.General_RESERVATION { pptyType=pptyType, ContentHead=ContentHead, ContentID = restid, ContentName = restName, ContentEmail = restEmail,
                 cusFirstName = cusFirstName, cusEmail = cusEmail, cusPhone = cusPhone, resDate = resDate, resTime = resTime
             };
-            await splashActivity.MobileService.GetTable<GeneralReservation.General_RESERVATION>().InsertAsync(item);
+            try
+            {
+                await splashActivity.MobileService.GetTable<GeneralReservation.General_RESERVATION>().InsertAsync(item);
+            }
+            catch (Exception)
+            {
+                new checkInternet().showMsgInternet(this);
+            }
         }
     }
 }

@@ -56,7 +56,7 @@ namespace lorveNix
             {
                 getList();
             }
-            else { _progDialog.Hide(); checkinternet.showMsgInternet(this); }
+            else { _progDialog.Dismiss(); checkinternet.showMsgInternet(this); }
         }   
 
         private async void getList()
@@ -73,7 +73,9 @@ namespace lorveNix
                         { "searchArea", area.Replace("'", "''")},
                         { "searchAlpha", alpha.Replace("'", "''")}
                     };
-                var q = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("shopsmartapi", System.Net.Http.HttpMethod.Post, _parameters);
+                IEnumerable<shop_CommonCategory> q;
+                try { q = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("shopsmartapi", System.Net.Http.HttpMethod.Post, _parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (q.Count() == 0) { listCount.enableAutoScrollLoad = false; }  else  { listCount.enableAutoScrollLoad = true; }
                 
@@ -143,7 +145,9 @@ namespace lorveNix
                         { "searchAlpha", alpha.Replace("'", "''")}
                     };
 
-                var q = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("shopcommonapi",   System.Net.Http.HttpMethod.Post, _parameters); 
+                IEnumerable<shop_CommonCategory> q;
+                try { q = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_CommonCategory>>("shopcommonapi",   System.Net.Http.HttpMethod.Post, _parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (q.Count() == 0) { listCount.enableAutoScrollLoad = false; }  else  { listCount.enableAutoScrollLoad = true; }
                 
@@ -298,7 +302,7 @@ namespace lorveNix
             }; 
 
             filtersAttached = true;
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         void listView_Scroll(object sender, AbsListView.ScrollEventArgs e)

@@ -92,7 +92,7 @@ namespace lorveNix
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 _net.showMsgInternet(this);
             }
         }
@@ -117,7 +117,9 @@ namespace lorveNix
                 };
 
                 //Fetch db record
-                var nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightlifeapi", HttpMethod.Post, inParamsNightBars);
+                IEnumerable<nightlife> nightLifeQueryItems;
+                try { nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightlifeapi", HttpMethod.Post, inParamsNightBars); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (nightLifeQueryItems.Count() == 0)
                 {
@@ -202,7 +204,9 @@ namespace lorveNix
                                             { "searchAlpha", alpha.Replace("'","''") }
                 };
 
-                var nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightclubsapi", HttpMethod.Post, inParamsFood);
+                IEnumerable<nightlife> nightLifeQueryItems;
+                try { nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightclubsapi", HttpMethod.Post, inParamsFood); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (nightLifeQueryItems.Count() == 0)
                 {
@@ -404,7 +408,7 @@ namespace lorveNix
             };
 
             filtersAttached = true;
-            _progDialog.Hide();
+            _progDialog.Dismiss();
 
         }
 

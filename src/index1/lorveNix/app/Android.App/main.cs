@@ -286,7 +286,7 @@ namespace lorveNix
 			promptsView = LayoutInflater.Inflate(Resource.Layout.request_business_school, null);  
 
 			LinearLayout llPrompts = promptsView.FindViewById<LinearLayout>(Resource.Id.llPrompts);
-			llPrompts.LayoutParameters.Width = (int) (((widthInDp/100)*80) * displayDensity + 0.5f);
+			llPrompts.LayoutParameters.Width = (int) (((widthInDp/100)*80) + 0.5f);
 
 			EditText txtFirstName = promptsView.FindViewById<EditText>(Resource.Id.txtFirstName);
 			EditText txtLastName = promptsView.FindViewById<EditText>(Resource.Id.txtLastName);
@@ -313,6 +313,7 @@ namespace lorveNix
 			bool validEmail = false;
 
 			dlgAlert.SetPositiveButton ("SUBMIT", delegate(object sender1, DialogClickEventArgs de) {
+				validFirstName = validLastName = validPhone = validEmail = false;
 				string Message="<table cellpadding='0' cellspacing='5' border='0'>" +
 					"<tr>" +
 					"<td colspan='2' align='left'></td>" +
@@ -365,7 +366,7 @@ namespace lorveNix
 					missingContent += "Phone is required" + "\r\n";
 				}
 				if(txtEmail.Text.Length>0){
-					var isEmail = new System.Text.RegularExpressions.Regex (@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+					var isEmail = new System.Text.RegularExpressions.Regex (@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 					if(!isEmail.Match (txtEmail.Text).Success){
 						validEmail = false;
 						missingContent += "Invalid Email Address" + "\r\n";
@@ -402,6 +403,8 @@ namespace lorveNix
 			this.StartActivity (intentAbtUs);
 		}
 		void lvCustomHome_ItemClick(object sender, AdapterView.ItemClickEventArgs e) { 
+			if (e.Position < 1 || e.Position > customHomeItemsList.Count)
+				return;
 			var item = customHomeAdapter.GetItemAtPosition(e.Position-1);
 
 			if (item.sectionID == constEatingOut){

@@ -69,7 +69,7 @@ namespace lorveNix
             }
             else
             {
-                _progDialog.Hide();
+                _progDialog.Dismiss();
                 ci.showMsgInternet(this);
             }
         }
@@ -89,7 +89,9 @@ namespace lorveNix
                         { "searchAlpha", alpha.Replace("'","''") }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_FLORISTS_SS>>("flowerssapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_FLORISTS_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_FLORISTS_SS>>("flowerssapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
@@ -155,7 +157,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_TOYS_SS>>("toysapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_TOYS_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_TOYS_SS>>("toysapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
 
@@ -220,7 +224,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PERFUMES_SS>>("perfumesapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_PERFUMES_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PERFUMES_SS>>("perfumesapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
@@ -285,7 +291,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PHONES_SS>>("phonesapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_PHONES_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_PHONES_SS>>("phonesapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
@@ -350,7 +358,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_Gifts_pet_SS>>("petsapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_Gifts_pet_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_Gifts_pet_SS>>("petsapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
 
@@ -414,7 +424,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_CONFECTIONERY_SS>>("confectionaryapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_CONFECTIONERY_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_CONFECTIONERY_SS>>("confectionaryapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
 
@@ -477,7 +489,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_Jewellry_SS>>("jewelleryapi", HttpMethod.Post, parameters);
+                IEnumerable<shop_Jewellry_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<shop_Jewellry_SS>>("jewelleryapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
 
@@ -542,7 +556,9 @@ namespace lorveNix
                         { "searchAlpha", alpha }
                     };
 
-                var x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_GIFTS_COMMON_SS>>("commongiftsapi", HttpMethod.Post, parameters);
+                IEnumerable<T_MAS_GIFTS_COMMON_SS> x;
+                try { x = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_GIFTS_COMMON_SS>>("commongiftsapi", HttpMethod.Post, parameters); }
+                catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
                 if (x.Count() == 0) { listCount.enableAutoScrollLoad = false; }
                 else { listCount.enableAutoScrollLoad = true; }
 
@@ -826,7 +842,7 @@ namespace lorveNix
             };
 
             filtersAttached = true;
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         void listView_Scroll(object sender, AbsListView.ScrollEventArgs e)
@@ -853,7 +869,7 @@ namespace lorveNix
             secActivity.PutExtra("Heading", Heading);
             StartActivity(secActivity);
 
-            _progDialog.Hide();
+            _progDialog.Dismiss();
         }
 
         public override void OnBackPressed()

@@ -106,7 +106,6 @@ namespace lorveNix
 
 				btnAds.Click += (o, e) => {
 				
-				float scale = this.Resources.DisplayMetrics.Density;
 
 
 				AlertDialog.Builder d = new AlertDialog.Builder (this);

@@ -154,19 +154,19 @@ namespace lorveNix
 			}
 			
 			customHomeItemsList = new List<customHomeListItems>(){
-				new customHomeListItems(){imgBGColor=color1, mainBGColor=color10, sectionImage="hicoEatingOut.png", sectionName="EATING OUT", sectionID="1" },				
-				new customHomeListItems(){imgBGColor=color2, mainBGColor=color11, sectionImage="hicoShopping.png", sectionName="SHOPPING", sectionID="2" },
+				new customHomeListItems(){imgBGColor=color1, mainBGColor=color10, sectionImage="hicoEatingOut.png", sectionName="EATING OUT", sectionID=constEatingOut },				
+				new customHomeListItems(){imgBGColor=color2, mainBGColor=color11, sectionImage="hicoShopping.png", sectionName="SHOPPING", sectionID=constShopping },
 					 	
-				new customHomeListItems(){imgBGColor=color3, mainBGColor=color10, sectionImage="hicoNightLife.png", sectionName="NIGHT LIFE", sectionID="3"},
-				new customHomeListItems(){imgBGColor=color4, mainBGColor=color11, sectionImage="hicoEvents.png", sectionName="EVENTS", sectionID="4"},
+				new customHomeListItems(){imgBGColor=color3, mainBGColor=color10, sectionImage="hicoNightLife.png", sectionName="NIGHT LIFE", sectionID=constNightLife},
+				new customHomeListItems(){imgBGColor=color4, mainBGColor=color11, sectionImage="hicoEvents.png", sectionName="EVENTS", sectionID=constEvents},
 				 	
-			    new customHomeListItems(){imgBGColor=color5, mainBGColor=color10, sectionImage="hicoDailyDeals.png", sectionName="DAILY DEALS", sectionID="5"},
-				new customHomeListItems(){imgBGColor=color6, mainBGColor=color11, sectionImage="hicoCinema.png", sectionName="CINEMA", sectionID="6"},
+			    new customHomeListItems(){imgBGColor=color5, mainBGColor=color10, sectionImage="hicoDailyDeals.png", sectionName="DAILY DEALS", sectionID=constDailyDeals},
+				new customHomeListItems(){imgBGColor=color6, mainBGColor=color11, sectionImage="hicoCinema.png", sectionName="CINEMA", sectionID=constCinema},
 					 				
-				 	new customHomeListItems(){imgBGColor=color7, mainBGColor=color10, sectionImage="hicoroyaloperahouse.png", sectionName="ROYAL OPERA HOUSE", sectionID="7"},
-				 	 new customHomeListItems(){imgBGColor=color1,mainBGColor=color11, sectionImage="hicoSpaFitness.png", sectionName="SPA & FITNESS", sectionID="8"},
+				 	new customHomeListItems(){imgBGColor=color7, mainBGColor=color10, sectionImage="hicoroyaloperahouse.png", sectionName="ROYAL OPERA HOUSE", sectionID=constOpera},
+				 	 new customHomeListItems(){imgBGColor=color1,mainBGColor=color11, sectionImage="hicoSpaFitness.png", sectionName="SPA & FITNESS", sectionID=constSpaFitness},
 					 		
-				new customHomeListItems(){imgBGColor=color2, mainBGColor=color10, sectionImage="hicoelectronicsphones.png", sectionName="ELECTRONICS,PHONES", sectionID="9"},
+				new customHomeListItems(){imgBGColor=color2, mainBGColor=color10, sectionImage="hicoelectronicsphones.png", sectionName="ELECTRONICS,PHONES", sectionID=constElectronics},
 				new customHomeListItems(){imgBGColor=color3, mainBGColor=color11, sectionImage="hicoGiftsFlowers.png", sectionName="GIFTS & FLOWERS", sectionID=constGiftsFlowers},
 				 	
 				    new customHomeListItems(){imgBGColor=color4, mainBGColor=color10, sectionImage="hicoClassifieds.png", sectionName="CLASSIFIEDS", sectionID=constClassifieds},

@@ -225,7 +225,7 @@ namespace lorveNix
                 //calculate distance
                 calculateDistance cd = new calculateDistance(tmr.locLat, tmr.locLong);
 
-                if (cd.intDistance() == 1111)
+                if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
                     spamapRow.RemoveView(trMap);
                 }

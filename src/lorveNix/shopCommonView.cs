@@ -365,7 +365,7 @@ namespace lorveNix
                 calculateDistance cd = new calculateDistance(tmr.locLat, tmr.locLong);
 
                 //Condition if gps not on ot restaurant location is null
-                if (cd.intDistance() == 1111)
+                if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
                     mainTbl.RemoveView(trLocation);
                 }

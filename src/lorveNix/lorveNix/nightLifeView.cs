@@ -196,7 +196,7 @@ namespace lorveNix
                 calculateDistance cd = new calculateDistance
                     (tmr.locLat, 
                      tmr.locLong);
-                if (cd.intDistance() == 1111)
+                if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
                     containerLayout.RemoveView(mapRow);
                 }

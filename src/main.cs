@@ -139,7 +139,7 @@ namespace lorveNix
 					if (displayDensity < 1.5 && (widthInDp >= 700 && heightInDp >= 950)){
 						//zoomed 																	
 						bigAdBanner = true;
-						wvbanner.LayoutParameters.Height = (int) (100);
+						wvbanner.LayoutParameters.Height = 100;
 					}
 				}	
 

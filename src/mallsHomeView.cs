@@ -212,7 +212,7 @@ namespace lorveNix
             var imgheight = shoppingmallcategory.Height;
             float scale = Resources.DisplayMetrics.Density;
 
-            imgheight = imgwidth = (int)((devicewidth - (int)(40 * scale + 0.5f)) / 2);
+            imgheight = imgwidth = (devicewidth - (int)(40 * scale + 0.5f)) / 2;
             if (devicewidth < 500)
             {
                 shoppingmallcategory.LayoutParameters.Height = imgheight;

@@ -290,13 +290,13 @@ namespace lorveNix
             {
                 resultArray = new nightLifeContentList();
 
-                resultArray.nlCntName = Convert.ToString(dr.restrName);
+                resultArray.nlCntName = dr.restrName;
                 resultArray.nlCntID = Convert.ToString(dr.restrId);
                 resultArray.nlIcon = splashActivity.fileServerURL + dr.appRestImageurl;
 
-                resultArray.nlAreas = Convert.ToString(dr.restArea);
+                resultArray.nlAreas = dr.restArea;
 
-                calculateDistance _differs = new calculateDistance(Convert.ToDouble(dr.locLat), Convert.ToDouble(dr.locLong));
+                calculateDistance _differs = new calculateDistance(dr.locLat, dr.locLong);
                 resultArray.contentKms = _differs.strDistance();
                 resultArray.contentNoKms = _differs.intDistance();
 

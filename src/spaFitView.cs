@@ -209,7 +209,7 @@ namespace lorveNix
 
                 var spamapRow = FindViewById<TableLayout>(Resource.Id.spaFitTable);
 
-                var btnMap = (Android.Views.View)FindViewById<Button>(Resource.Id.btnMap);
+                var btnMap = FindViewById<Button>(Resource.Id.btnMap);
                 var btnPreview = FindViewById<Button>(Resource.Id.btnPreview);
 
                 int mswidth = ((widthInDp / 2) - 15);

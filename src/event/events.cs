@@ -103,7 +103,7 @@ namespace lorveNix
             }
             else
             {
-                DateTime pasteDate = Convert.ToDateTime(getDateE(whattodo.MyState));
+                DateTime pasteDate = getDateE(whattodo.MyState);
                 inputdate = pasteDate.ToShortDateString();
                 inputdate = pasteDate.ToString("MM/dd/yyyy");
             }

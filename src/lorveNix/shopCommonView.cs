@@ -348,7 +348,7 @@ namespace lorveNix
 
 
 
-                View btnDirection = (View)FindViewById<Button>(Resource.Id.btnDirection);
+                View btnDirection = FindViewById<Button>(Resource.Id.btnDirection);
                 Button btnShare = FindViewById<Button>(Resource.Id.btnShare);
 
                 //Field layout parameters

@@ -168,8 +168,8 @@ namespace lorveNix
 
              ImageView result_image = view.FindViewById<ImageView>(Resource.Id.restIcon);
 
-             result_image.SetMaxHeight(Convert.ToInt32(60));
-             result_image.SetMaxWidth(Convert.ToInt32(60));
+             result_image.SetMaxHeight(60);
+             result_image.SetMaxWidth(60);
 
 
              result_image.SetUrlDrawable(lr.restIcon);

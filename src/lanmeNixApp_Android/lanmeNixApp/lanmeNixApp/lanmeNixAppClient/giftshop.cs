@@ -789,7 +789,7 @@ namespace lorveNix
             DisplayMetrics metrics = this.Resources.DisplayMetrics;
             var width = metrics.WidthPixels;
             var height = metrics.HeightPixels;
-            var density = (float)this.Resources.DisplayMetrics.Density;
+            var density = this.Resources.DisplayMetrics.Density;
             _bannerAdview.LayoutParameters.Height = (int)(90 * density + 0.5f);
 
             if (density < 1.5 && width >= 700  && height >= 950)

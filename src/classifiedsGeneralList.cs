@@ -42,8 +42,7 @@ namespace lorveNix
 
             _progDialog = ProgressDialog.Show(this, activitySpinner._loadingTitle, activitySpinner._loadingText, true);
             //check for and setup app updates notification
-            var classTemp = new resumeService(this);
-            classTemp.onCreate();
+            new resumeService(this).onCreate();
             if (generalType == "pets")
             {
                 if (category == "Bird")
@@ -337,29 +336,25 @@ namespace lorveNix
         public override void OnBackPressed()
         {
             base.OnBackPressed();
-            var classTemp = new resumeService(this);
-            classTemp.onBack();
+            new resumeService(this).onBack();
         }
 
         protected override void OnResume()
         {
             base.OnResume();
-            var classTemp = new resumeService(this);
-            classTemp.onResume();
+            new resumeService(this).onResume();
         }
 
         protected override void OnPause()
         {
             base.OnPause();
-            var classTemp = new resumeService(this);
-            classTemp.onPause();
+            new resumeService(this).onPause();
         }
 
         protected override void OnStop()
         {
             base.OnStop();
-            var classTemp = new resumeService(this);
-            classTemp.onStop();
+            new resumeService(this).onStop();
         }
 
     }

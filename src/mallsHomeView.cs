@@ -96,10 +96,8 @@ namespace lorveNix
 
                 try
                 {
-                    //line1
                     chkapi = 0;
                     await getMallCategory(contentID);
-                    //line 2
                     setLinks(contentID);
                 }
                 catch (Exception _exs)
@@ -156,18 +154,17 @@ namespace lorveNix
                 var parameters = new System.Collections.Generic.Dictionary<string, string>();
                 parameters.Add("id", id);
                 var result = await splashActivity.MobileService.InvokeApiAsync<System.Collections.Generic.IEnumerable<shopcategory>>("shoptestapi", System.Net.Http.HttpMethod.Post, parameters);
-                var rlt = result;
-                chkapi = rlt.Count();
+                chkapi = result.Count();
                 _catlist = _azurecategoryList.ToList();
                 _shopMallList = new List<shopcategory>()
                      { };
                 for (int i = 0; i < listCount.incCount; i++)
                 {
                     shopcategory shopCat = new shopcategory();
-                    shopCat.id = rlt.ElementAt(i).id;
-                    shopCat.shoptitle = rlt.ElementAt(i).shoptitle;
-                    shopCat.locLat = rlt.ElementAt(i).locLat;
-                    shopCat.locLong = rlt.ElementAt(i).locLong;
+                    shopCat.id = result.ElementAt(i).id;
+                    shopCat.shoptitle = result.ElementAt(i).shoptitle;
+                    shopCat.locLat = result.ElementAt(i).locLat;
+                    shopCat.locLong = result.ElementAt(i).locLong;
                     _shopMallList.Add(shopCat);
                 }
             }

@@ -154,10 +154,9 @@ namespace lorveNix
 
             Dictionary<string, string> parameters = new Dictionary<string, string> { { "searchArea", _txtArea.Replace("'", "''") }, { "searchAlpha", _txtAlpha.Replace("'", "''") }, { "section", searchType.Replace("'", "''") }, { "searchtype", searchField.Replace("'", "''") }, { "subsection", searchsubType.Replace("'", "''") } };
 
-            IEnumerable<RentAirlinesTravelseacrhS> aa;
-            try { aa = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<RentAirlinesTravelseacrhS>>("seacrhrentairlinestravelapi", HttpMethod.Post, parameters); }
+            IEnumerable<RentAirlinesTravelseacrhS> _seacList;
+            try { _seacList = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<RentAirlinesTravelseacrhS>>("seacrhrentairlinestravelapi", HttpMethod.Post, parameters); }
             catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
-            IEnumerable<RentAirlinesTravelseacrhS> _seacList = aa;
             searchList = new List<RentAirlinesTravelseacrh>();
             for (int _slno = 0; _slno < _seacList.Count(); _slno++)
             {

@@ -345,10 +345,9 @@ namespace lorveNix
 						//Launches the map
 						resumeService.backClass = this;
 
-						string nameVarLoc = ac.cinemaname;
 						mapView.nlati = ac.loclat;
 						mapView.nlongi = ac.loclong;
-						mapView.mapName = nameVarLoc;
+						mapView.mapName = ac.cinemaname;
 
 						StartActivity (typeof(mapView));
 					}

@@ -117,13 +117,12 @@ namespace lorveNix
             dicValue.Add("endno", listCount.endCount.ToString());
             dicValue.Add("inputdate", inputdate.Replace("'", "''"));
 
-            IEnumerable<tEvents_json> dt;
-            try { dt = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<tEvents_json>>("eventsapi", System.Net.Http.HttpMethod.Post, dicValue); }
+            IEnumerable<tEvents_json> eventAppData;
+            try { eventAppData = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<tEvents_json>>("eventsapi", System.Net.Http.HttpMethod.Post, dicValue); }
             catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
 
 
-            IEnumerable<tEvents_json> eventAppData = dt;
 
             if (eventAppData.Count() == 0)
             {

@@ -384,10 +384,8 @@ namespace lorveNix
                         return;
                     }
                     string restrName = FindViewById<TextView>(Resource.Id.txtRestName).Text;
-                    var intLat = tmr.locLat;
-                    var intLong = tmr.locLong;
-                    mapView.nlati = intLat;
-                    mapView.nlongi = intLong;
+                    mapView.nlati = tmr.locLat;
+                    mapView.nlongi = tmr.locLong;
                     mapView.mapName = restrName;
                     StartActivity(typeof(mapView));
                 };

@@ -89,8 +89,8 @@ namespace lorveNix
 		public AlertDialog dialog;
 		public ImageView imgHeader;  
 		float  displayDensity;
-		int widthInDp;  
-		int heightInDp; 
+		int widthInPixels;  
+		int heightInPixels; 
 
 		protected override void OnResume()
 		{
@@ -125,8 +125,8 @@ namespace lorveNix
 			new actionBarHandler (this);
 
 			DisplayMetrics dispMetrics = this.Resources.DisplayMetrics;
-			widthInDp = dispMetrics.WidthPixels;
-			heightInDp = dispMetrics.HeightPixels;
+			widthInPixels = dispMetrics.WidthPixels;
+			heightInPixels = dispMetrics.HeightPixels;
 			displayDensity = this.Resources.DisplayMetrics.Density;
 			new resumeService (this).onCreate ();           
 			checkInternet ci = new checkInternet();
@@ -134,9 +134,9 @@ namespace lorveNix
 			if(ci.isInetPerfect(this, "connectivity")){
 				WebView wvbanner = FindViewById<WebView>(Resource.Id.wvadbanner);
 				wvbanner.LayoutParameters.Height = (int) (50 * displayDensity + 0.5f);
-				if (widthInDp > 500)
+				if (widthInPixels > 500)
 				{
-					if (displayDensity < 1.5 && (widthInDp >= 700 && heightInDp >= 950)){
+					if (displayDensity < 1.5 && (widthInPixels >= 700 && heightInPixels >= 950)){
 						//zoomed 																	
 						bigAdBanner = true;
 						wvbanner.LayoutParameters.Height = 100;
@@ -216,11 +216,11 @@ namespace lorveNix
 
 				imgHeader = headerView.FindViewById<ImageView>(Resource.Id.imgHeader);
 				imgHeader.SetUrlDrawable(splashActivity.fileServerURL+"/images/apphomeicons/homeheader31.png");
-				imgHeader.LayoutParameters.Width = widthInDp; 
+				imgHeader.LayoutParameters.Width = widthInPixels; 
 				imgHeader.LayoutParameters.Height = (int) (149 * displayDensity + 0.5f);
-				if (widthInDp > 500)
+				if (widthInPixels > 500)
 				{
-					if (displayDensity < 1.5 && (widthInDp >= 700 && heightInDp >= 950)){
+					if (displayDensity < 1.5 && (widthInPixels >= 700 && heightInPixels >= 950)){
 						//zoomed 
 						imgHeader.LayoutParameters.Height = (int) (302.72 * displayDensity + 0.5f);
 					}else{
@@ -238,10 +238,10 @@ namespace lorveNix
 			Button btnJoinUs = footerView.FindViewById<Button>(Resource.Id.btnJoinUs);
 			Button btnTerms = footerView.FindViewById<Button>(Resource.Id.btnTerms);
 			Button btnPrivacyPolicy = footerView.FindViewById<Button>(Resource.Id.btnPrivacyPolicy);
-			btnAbout.LayoutParameters.Width = widthInDp/4-20;
-			btnJoinUs.LayoutParameters.Width = widthInDp/4-20;
-			btnTerms.LayoutParameters.Width = widthInDp/4-20;
-			btnPrivacyPolicy.LayoutParameters.Width = widthInDp/4+60;
+			btnAbout.LayoutParameters.Width = widthInPixels/4-20;
+			btnJoinUs.LayoutParameters.Width = widthInPixels/4-20;
+			btnTerms.LayoutParameters.Width = widthInPixels/4-20;
+			btnPrivacyPolicy.LayoutParameters.Width = widthInPixels/4+60;
 			
 			btnAbout.Click += new EventHandler(btnAbout_Click);
 			btnJoinUs.Click += new EventHandler(btnJoinUs_Click);
@@ -286,7 +286,7 @@ namespace lorveNix
 			promptsView = LayoutInflater.Inflate(Resource.Layout.request_business_school, null);  
 
 			LinearLayout llPrompts = promptsView.FindViewById<LinearLayout>(Resource.Id.llPrompts);
-			llPrompts.LayoutParameters.Width = (int) (((widthInDp/100)*80) + 0.5f);
+			llPrompts.LayoutParameters.Width = (int) (((widthInPixels/100)*80) + 0.5f);
 
 			EditText txtFirstName = promptsView.FindViewById<EditText>(Resource.Id.txtFirstName);
 			EditText txtLastName = promptsView.FindViewById<EditText>(Resource.Id.txtLastName);

@@ -241,11 +241,11 @@ namespace lorveNix
             Boolean big = false;
             Android.Webkit.WebView webViewadbanner = FindViewById<Android.Webkit.WebView>(Resource.Id.webView_adFrame);
             var metrics = Resources.DisplayMetrics;
-            var widthInDp = metrics.WidthPixels;
-            var heightInDp = metrics.HeightPixels;
+            var widthInPixels = metrics.WidthPixels;
+            var heightInPixels = metrics.HeightPixels;
             var dens = Resources.DisplayMetrics.Density;
             webViewadbanner.LayoutParameters.Height = (int)(90 * Resources.DisplayMetrics.Density + 0.5f);
-            if (dens < 1.5 && widthInDp >= 700 && heightInDp >= 950)
+            if (dens < 1.5 && widthInPixels >= 700 && heightInPixels >= 950)
             {
                 big = true;
                 webViewadbanner.LayoutParameters.Height = 160;
@@ -262,7 +262,7 @@ namespace lorveNix
             //Buttons
             Android.Widget.Button areaButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortArea);
             areaButton.SetText(btnAreaText, Android.Widget.TextView.BufferType.Normal);
-            areaButton.LayoutParameters.Width = widthInDp/100*33;
+            areaButton.LayoutParameters.Width = widthInPixels/100*33;
             if (!filtersAttached)
             areaButton.Click += delegate {
                 listCount.enableAutoScrollLoad = false;
@@ -273,7 +273,7 @@ namespace lorveNix
             };
             
             Android.Widget.Button trendingButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortDate);
-            trendingButton.LayoutParameters.Width = widthInDp/100*33;
+            trendingButton.LayoutParameters.Width = widthInPixels/100*33;
             if (!filtersAttached)
             trendingButton.Click += delegate
             {
@@ -291,7 +291,7 @@ namespace lorveNix
 
             Android.Widget.Button alphaButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortAlpha);
             alphaButton.SetText(btnAlphaText, Android.Widget.TextView.BufferType.Normal);
-            alphaButton.LayoutParameters.Width = widthInDp/100*28;
+            alphaButton.LayoutParameters.Width = widthInPixels/100*28;
             if (!filtersAttached)
             alphaButton.Click += delegate {
                 listCount.enableAutoScrollLoad = false;

@@ -103,11 +103,11 @@ namespace lorveNix
 
 
                 DisplayMetrics metrics = Resources.DisplayMetrics;
-                int widthInDp = metrics.WidthPixels;
-                int heightInDp = metrics.HeightPixels;
+                int widthInPixels = metrics.WidthPixels;
+                int heightInPixels = metrics.HeightPixels;
                 float displayDensity = Resources.DisplayMetrics.Density;
 
-                if (displayDensity < 1.5 && widthInDp >= 700 && heightInDp >= 950)
+                if (displayDensity < 1.5 && widthInPixels >= 700 && heightInPixels >= 950)
                 {
                     imgFav.LayoutParameters.Height = 400;
                     imgFav.SetScaleType(ImageView.ScaleType.CenterCrop);
@@ -201,26 +201,20 @@ namespace lorveNix
                     };
                 }
 
-                DisplayMetrics metricsMap = Resources.DisplayMetrics;
-                int widthInDpMap = metricsMap.WidthPixels;
-                int heightInDpMap = metricsMap.HeightPixels;
-                float displayDensityMap = Resources.DisplayMetrics.Density;
-
-
                 var spamapRow = FindViewById<TableLayout>(Resource.Id.spaFitTable);
 
                 var btnMap = FindViewById<Button>(Resource.Id.btnMap);
                 var btnPreview = FindViewById<Button>(Resource.Id.btnPreview);
 
-                int mswidth = ((widthInDp / 2) - 15);
+                int btnWidth = ((widthInPixels / 2) - 15);
 
                 gradientBG bgGrad = new gradientBG();
                 Android.Graphics.Drawables.GradientDrawable gradientDrawable = bgGrad.getGradienBGCurved("#e5e5e5", "#d4d4d4", bgGrad.ToPBottom, 10);
                 btnMap.SetBackgroundDrawable(gradientDrawable);
 
                 btnPreview.SetBackgroundDrawable(bgGrad.getGradienBGCurved("#e5e5e5", "#d4d4d4", bgGrad.ToPBottom, 10));
-                btnPreview.LayoutParameters.Width = mswidth;
-                btnMap.LayoutParameters.Width = mswidth;
+                btnPreview.LayoutParameters.Width = btnWidth;
+                btnMap.LayoutParameters.Width = btnWidth;
 
                 //calculate distance
                 calculateDistance cd = new calculateDistance(tmr.locLat, tmr.locLong);
@@ -323,7 +317,7 @@ namespace lorveNix
                             View view = new View(this);
                             view = LayoutInflater.Inflate(Resource.Layout.layReserveATable, null);
                             LinearLayout layReserveATable = view.FindViewById<LinearLayout>(Resource.Id.layReserveATable);
-                            layReserveATable.LayoutParameters.Width = (int)(((widthInDp / 100) * 80) + 0.5f);
+                            layReserveATable.LayoutParameters.Width = (int)(((widthInPixels / 100) * 80) + 0.5f);
 
                             var txtFirstName = view.FindViewById<EditText>(Resource.Id.txtFirstName);
                             var txtLastName = view.FindViewById<EditText>(Resource.Id.txtLastName);

@@ -105,11 +105,11 @@ namespace lorveNix
 
                 //// Screen Density and pixel values
                 DisplayMetrics displaymetrics = this.Resources.DisplayMetrics;
-                int widthInDp = displaymetrics.WidthPixels;
+                int widthInPixels = displaymetrics.WidthPixels;
                 int height = displaymetrics.HeightPixels;
 
                 float displayDensity = this.Resources.DisplayMetrics.Density;
-                if (displayDensity < (float)1.5 && widthInDp >= 700 && height >= 950)
+                if (displayDensity < (float)1.5 && widthInPixels >= 700 && height >= 950)
                 {
                     imgBanner.LayoutParameters.Height = 400; // set the Height to 400
                     imgBanner.SetScaleType(ImageView.ScaleType.CenterCrop);
@@ -202,7 +202,7 @@ namespace lorveNix
                             layout = this.LayoutInflater.Inflate(Resource.Layout.OnlineEnquiryForm1, null);
 
                             var contentPanel = layout.FindViewById<LinearLayout>(Resource.Id.contentPanel);
-                            contentPanel.LayoutParameters.Width = (int)(widthInDp / 100 * 80 + 0.5f);
+                            contentPanel.LayoutParameters.Width = (int)(widthInPixels / 100 * 80 + 0.5f);
 
                             EditText txtFirstName = layout.FindViewById<EditText>(Resource.Id.txtFirstName);
                             EditText txtPhone = layout.FindViewById<EditText>(Resource.Id.txtPhone);
@@ -352,7 +352,7 @@ namespace lorveNix
                 Button btnShare = FindViewById<Button>(Resource.Id.btnShare);
 
                 //Field layout parameters
-                int btnWidth = (widthInDp / 2 - 15);
+                int btnWidth = (widthInPixels / 2 - 15);
 
                 gradientBG gb = new gradientBG();
                 btnDirection.SetBackgroundDrawable(gb.getGradienBGCurved("#e5e5e5", "#d4d4d4", gb.ToPBottom, 10f));

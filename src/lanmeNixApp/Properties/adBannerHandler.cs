@@ -95,11 +95,11 @@ namespace lorveNix
 		{
 			Android.Util.DisplayMetrics metrics = context.Resources.DisplayMetrics;
 
-			int widthInDp =metrics.WidthPixels;
-			int heightInDp =metrics.HeightPixels;
+			int widthInPixels =metrics.WidthPixels;
+			int heightInPixels =metrics.HeightPixels;
 			float scale = context.Resources.DisplayMetrics.Density;			
 			adBannerWebView.LayoutParameters.Height = (int)(90.0f * scale + 0.5f);
-			if (scale < 1.5 && widthInDp >= 700 && heightInDp>=950) {
+			if (scale < 1.5 && widthInPixels >= 700 && heightInPixels>=950) {
 				//800*1280
 				adBannerWebView.LayoutParameters.Height = 160;
 			} else {

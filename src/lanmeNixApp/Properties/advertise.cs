@@ -96,9 +96,9 @@ namespace lorveNix
 			ImageButton btnAds = (ImageButton)FindViewById (Resource.Id.btnAds);
 			Android.Util.DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
-			int widthInDp =metrics.WidthPixels;
+			int widthInPixels =metrics.WidthPixels;
 
-			if (widthInDp < 500) {
+			if (widthInPixels < 500) {
 				btnAds.LayoutParameters.Height = btnAds.Drawable.MinimumHeight * 90 / 100;
 				btnAds.LayoutParameters.Width = btnAds.Drawable.MinimumWidth * 90 / 100;
 				btnAds.SetScaleType (ImageView.ScaleType.FitEnd);
@@ -113,7 +113,7 @@ namespace lorveNix
 				dView = this.LayoutInflater.Inflate (Resource.Layout.exhibitor, null);
 				
 				LinearLayout lnlEx = dView.FindViewById<LinearLayout>(Resource.Id.lnlEx);
-				lnlEx.LayoutParameters.Width=(int)(((widthInDp/100)*80) + 0.5f);
+				lnlEx.LayoutParameters.Width=(int)(((widthInPixels/100)*80) + 0.5f);
 
 				EditText txtFirstName = dView.FindViewById<EditText> (Resource.Id.txtFirstName);
 				EditText txtLastName = dView.FindViewById<EditText> (Resource.Id.txtlastName);

@@ -104,11 +104,11 @@ namespace lorveNix
 
                 //Change lmageView Height and Scale type
                 var metrics = Resources.DisplayMetrics;
-                var widthInDp = metrics.WidthPixels;
-                var heightInDp = metrics.HeightPixels;
+                var widthInPixels = metrics.WidthPixels;
+                var heightInPixels = metrics.HeightPixels;
                 var displayDensity = Resources.DisplayMetrics.Density;
 
-                if ((displayDensity < 1.5) && (widthInDp >= 700) && (heightInDp >= 950)) //tablets - series laptop
+                if ((displayDensity < 1.5) && (widthInPixels >= 700) && (heightInPixels >= 950)) //tablets - series laptop
                 {
                     imgBar.LayoutParameters.Height = 400;
                     imgBar.SetScaleType(ImageView.ScaleType.CenterCrop);
@@ -167,16 +167,11 @@ namespace lorveNix
                 TableRow mapRow = FindViewById<TableRow>(Resource.Id.mapRow);
                 TableRow trNLuxurySampleMenu = FindViewById<TableRow>(Resource.Id.nightLifeuxurySampleMenu);
 
-                var metricDefault = Resources.DisplayMetrics;
-                var widthInDpDefault = metricDefault.WidthPixels;
-                var heightInDpDefault = metricDefault.HeightPixels;
-                var displayDensityDefault = Resources.DisplayMetrics.Density;
-
                 TableLayout containerLayout = FindViewById<TableLayout>(Resource.Id.tblMerchantContact);
                 View addThis = FindViewById<Button>(Resource.Id.btnShare);
                 Button addFav = FindViewById<Button>(Resource.Id.btnAddFav);
 
-                int widthInDp1 = ((widthInDp / 2) - 15);
+                int btnWidth = ((widthInPixels / 2) - 15);
                 gradientBG mygradientBG = new gradientBG();
                 addThis.SetBackgroundDrawable
                     (mygradientBG.getGradienBGCurved
@@ -190,8 +185,8 @@ namespace lorveNix
                          "#d4d4d4", 
                          mygradientBG.ToPBottom, 
                          10f));
-                addFav.LayoutParameters.Width = widthInDp1;
-                addThis.LayoutParameters.Width = widthInDp1;
+                addFav.LayoutParameters.Width = btnWidth;
+                addThis.LayoutParameters.Width = btnWidth;
 
                 calculateDistance cd = new calculateDistance
                     (tmr.locLat, 
@@ -306,7 +301,7 @@ namespace lorveNix
                             AlertDialog.Builder alert = new AlertDialog.Builder(this);
                             View customView = new View(this);
                             customView = LayoutInflater.Inflate(Resource.Layout.layout_reservation, null);
-                            customView.FindViewById<LinearLayout>(Resource.Id.llayoutReservation).LayoutParameters.Width = (int)(((widthInDp / 100) * 80) + 0.5f);
+                            customView.FindViewById<LinearLayout>(Resource.Id.llayoutReservation).LayoutParameters.Width = (int)(((widthInPixels / 100) * 80) + 0.5f);
                             EditText txtFirstName = customView.FindViewById<EditText>(Resource.Id.txtFirstName);
                             EditText txtLastName = customView.FindViewById<EditText>(Resource.Id.txtLastName);
                             EditText txtPhone = customView.FindViewById<EditText>(Resource.Id.txtPhone);
@@ -589,11 +584,11 @@ namespace lorveNix
 
                 //Change lmageView Height and Scale type
                 var metrics = Resources.DisplayMetrics;
-                var widthInDp = metrics.WidthPixels;
-                var heightInDp = metrics.HeightPixels;
+                var widthInPixels = metrics.WidthPixels;
+                var heightInPixels = metrics.HeightPixels;
                 var displayDensity = Resources.DisplayMetrics.Density;
 
-                if ((displayDensity < 1.5) && (widthInDp >= 700) && (heightInDp >= 950)) //tablets - series laptop
+                if ((displayDensity < 1.5) && (widthInPixels >= 700) && (heightInPixels >= 950)) //tablets - series laptop
                 {
                     imgAdvt.LayoutParameters.Height = 400;
                     imgAdvt.SetScaleType(ImageView.ScaleType.CenterCrop);

@@ -21,8 +21,8 @@ namespace lorveNix
         //progress dialog
         Android.App.ProgressDialog _progDialog;
 
-        //current search mall id
-        public static int chkapi;
+        //how many store categories the mall has
+        public static int mallCategoryCount;
 
         //store shopmallcategory list in memoty
         public static List<shopcategory> _azureList;
@@ -96,7 +96,7 @@ namespace lorveNix
 
                 try
                 {
-                    chkapi = 0;
+                    mallCategoryCount = 0;
                     await getMallCategory(contentID);
                     setLinks(contentID);
                 }
@@ -154,7 +154,7 @@ namespace lorveNix
                 var parameters = new System.Collections.Generic.Dictionary<string, string>();
                 parameters.Add("id", id);
                 var result = await splashActivity.MobileService.InvokeApiAsync<System.Collections.Generic.IEnumerable<shopcategory>>("shoptestapi", System.Net.Http.HttpMethod.Post, parameters);
-                chkapi = result.Count();
+                mallCategoryCount = result.Count();
                 _catlist = _azurecategoryList.ToList();
                 _shopMallList = new List<shopcategory>()
                      { };
@@ -295,7 +295,7 @@ namespace lorveNix
                     shoppingmalllocation.SetScaleType(ImageView.ScaleType.FitXy);
                 }
             }
-            if (chkapi == 0)
+            if (mallCategoryCount == 0)
             {
                 shoppingmallaboutus.SetUrlDrawable(imgURL + "shoppingMallAboutUs.png");
                 shoppingmallaboutus.Click += (e, o) =>
@@ -315,12 +315,12 @@ namespace lorveNix
                 shoppingmallaboutus.Click += (e, o) =>
                 {
                     //open category view
-                    Intent ados = new Intent();
-                    ados.SetClass(this, typeof(mallStoreCategoryList));
-                    ados.AddFlags(ActivityFlags.NewTask);
-                    ados.PutExtra("filter", "CINEMA");
-                    ados.PutExtra("contentID", cID);
-                    StartActivity(ados);
+                    Intent mallReview = new Intent();
+                    mallReview.SetClass(this, typeof(mallStoreCategoryList));
+                    mallReview.AddFlags(ActivityFlags.NewTask);
+                    mallReview.PutExtra("filter", "CINEMA");
+                    mallReview.PutExtra("contentID", cID);
+                    StartActivity(mallReview);
                 };
             }
 
@@ -387,16 +387,16 @@ namespace lorveNix
             //open map
             shoppingmalllocation.Click += delegate
             {
-                string lanzde;
-                string nlanddde;
+                string maplat;
+                string maplong;
                 try
                 {
-                    lanzde = Convert.ToString(
+                    maplat = Convert.ToString(
                     (double)lorveNix.shopMallList._azureList
                     .Where(x => x.compid.ToString() == cID)
                     .ElementAt(0)
                     .locLat);
-                    nlanddde = Convert.ToString(
+                    maplong = Convert.ToString(
                     (double)lorveNix.shopMallList._azureList
                     .Where(x => x.compid.ToString() == cID)
                     .ElementAt(0)
@@ -406,11 +406,11 @@ namespace lorveNix
                 }
                 catch
                 {
-                    lanzde = "0";
-                    nlanddde = "0";
+                    maplat = "0";
+                    maplong = "0";
                 }
 
-                if (String.IsNullOrEmpty(lanzde) || String.IsNullOrEmpty(nlanddde) || lanzde == "0" || nlanddde == "0")
+                if (String.IsNullOrEmpty(maplat) || String.IsNullOrEmpty(maplong) || maplat == "0" || maplong == "0")
                 {
                     new Android.App.AlertDialog.Builder(this)
                     .SetPositiveButton("OK",
@@ -424,7 +424,6 @@ namespace lorveNix
                 }
                 else
                 {
-                    lorveNix.shop_Malls mapaddbasedID = new lorveNix.shop_Malls();
                     string maptitle = Convert.ToString(lorveNix.shopMallList._azureList
                      .Where(x => x.compid.ToString() == cID)
                      .ElementAt(0)

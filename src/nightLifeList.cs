@@ -193,7 +193,7 @@ namespace lorveNix
                     nightLifeType = "";
                 }
                     
-                Dictionary<string, string> inParamsFood = new Dictionary<string, string>() {
+                Dictionary<string, string> inParamsNightClubs = new Dictionary<string, string>() {
                                             { "nlType", nightLifeHeadType },
                                             { "nlSub", nightLifeType },
                                             { "curlat", main._currentLatitude.ToString() },
@@ -205,7 +205,7 @@ namespace lorveNix
                 };
 
                 IEnumerable<nightlife> nightLifeQueryItems;
-                try { nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightclubsapi", HttpMethod.Post, inParamsFood); }
+                try { nightLifeQueryItems = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<nightlife>>("nightclubsapi", HttpMethod.Post, inParamsNightClubs); }
                 catch (Exception) { _progDialog.Dismiss(); new checkInternet().showMsgInternet(this); return; }
 
                 if (nightLifeQueryItems.Count() == 0)
@@ -284,23 +284,23 @@ namespace lorveNix
 
             //Add the list.
 
-            nightLifeContentList resultArray = new nightLifeContentList();
+            nightLifeContentList contentItem = new nightLifeContentList();
 
             foreach (lorveNix.nightlife dr in nLifeList)
             {
-                resultArray = new nightLifeContentList();
+                contentItem = new nightLifeContentList();
 
-                resultArray.nlCntName = dr.restrName;
-                resultArray.nlCntID = Convert.ToString(dr.restrId);
-                resultArray.nlIcon = splashActivity.fileServerURL + dr.appRestImageurl;
+                contentItem.nlCntName = dr.restrName;
+                contentItem.nlCntID = Convert.ToString(dr.restrId);
+                contentItem.nlIcon = splashActivity.fileServerURL + dr.appRestImageurl;
 
-                resultArray.nlAreas = dr.restArea;
+                contentItem.nlAreas = dr.restArea;
 
-                calculateDistance _differs = new calculateDistance(dr.locLat, dr.locLong);
-                resultArray.contentKms = _differs.strDistance();
-                resultArray.contentNoKms = _differs.intDistance();
+                calculateDistance _distance = new calculateDistance(dr.locLat, dr.locLong);
+                contentItem.contentKms = _distance.strDistance();
+                contentItem.contentNoKms = _distance.intDistance();
 
-                _contentName.Add(resultArray);
+                _contentName.Add(contentItem);
 
             }
 

@@ -201,8 +201,6 @@ namespace lorveNix
                     };
                 }
 
-                var spamapRow = FindViewById<TableLayout>(Resource.Id.spaFitTable);
-
                 var btnMap = FindViewById<Button>(Resource.Id.btnMap);
                 var btnPreview = FindViewById<Button>(Resource.Id.btnPreview);
 
@@ -221,7 +219,7 @@ namespace lorveNix
 
                 if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
-                    spamapRow.RemoveView(trMap);
+                    spaFitTable.RemoveView(trMap);
                 }
                 else
                 {

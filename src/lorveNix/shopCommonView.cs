@@ -344,7 +344,6 @@ namespace lorveNix
                 }
 
                 var tbl = FindViewById<TableLayout>(Resource.Id.TableLayout2);
-                TableLayout mainTbl = FindViewById<TableLayout>(Resource.Id.tblMainContent);
 
 
 
@@ -367,7 +366,7 @@ namespace lorveNix
                 //Condition if gps not on ot restaurant location is null
                 if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
-                    mainTbl.RemoveView(trLocation);
+                    tblMainContent.RemoveView(trLocation);
                 }
                 else
                 {

@@ -167,7 +167,6 @@ namespace lorveNix
                 TableRow mapRow = FindViewById<TableRow>(Resource.Id.mapRow);
                 TableRow trNLuxurySampleMenu = FindViewById<TableRow>(Resource.Id.nightLifeuxurySampleMenu);
 
-                TableLayout containerLayout = FindViewById<TableLayout>(Resource.Id.tblMerchantContact);
                 View addThis = FindViewById<Button>(Resource.Id.btnShare);
                 Button addFav = FindViewById<Button>(Resource.Id.btnAddFav);
 
@@ -193,7 +192,7 @@ namespace lorveNix
                      tmr.locLong);
                 if (cd.intDistance() == calculateDistance.unknownDistance)
                 {
-                    containerLayout.RemoveView(mapRow);
+                    tblMerchantContact.RemoveView(mapRow);
                 }
                 else
                 {
@@ -229,21 +228,21 @@ namespace lorveNix
                     ImageView imgCheckout = FindViewById<ImageView>(Resource.Id.imgBar);
                     string nameCheckout = tmr.restrName;
                     customView.FindViewById<LinearLayout>(Resource.Id.linear_btn);
-                    Button btnEmail = customView.FindViewById<Button>(Resource.Id.btnRSsms);
-                    Button btnMessanger = customView.FindViewById<Button>(Resource.Id.btnRSfacebook);
-                    Button btnGeneralEmail = customView.FindViewById<Button>(Resource.Id.btnRSemail);
+                    Button btnMsg = customView.FindViewById<Button>(Resource.Id.btnRSsms);
+                    Button btnFb = customView.FindViewById<Button>(Resource.Id.btnRSfacebook);
+                    Button btnEmail = customView.FindViewById<Button>(Resource.Id.btnRSemail);
                     Button btnWhatssApp = customView.FindViewById<Button>(Resource.Id.btnRStwitter);
                     shareController sc = new shareController();
 
+                    btnMsg.Click += delegate
+                    {
+                        _checkInternet.showMsg(this, "Coming Soon");
+                    };
+                    btnFb.Click += delegate
+                    {
+                        _checkInternet.showMsg(this, "Coming Soon");
+                    };
                     btnEmail.Click += delegate
-                    {
-                        _checkInternet.showMsg(this, "Coming Soon");
-                    };
-                    btnMessanger.Click += delegate
-                    {
-                        _checkInternet.showMsg(this, "Coming Soon");
-                    };
-                    btnGeneralEmail.Click += delegate
                     {
                         sc.shareinEmail(this, nameCheckout, imgCheckout);
                     };
@@ -255,11 +254,10 @@ namespace lorveNix
                     alert.Show();
                 };
 
-                TableLayout containerLayout1 = FindViewById<TableLayout>(Resource.Id.tblMerchantContact);
                 TableRow trWebsite = FindViewById<TableRow>(Resource.Id.trwebsite);
                 if (txtWebsite.Text == "" || txtWebsite.Text == null)
                 {
-                    containerLayout1.RemoveView(trWebsite);
+                    tblMerchantContact.RemoveView(trWebsite);
                 }
                 else
                 {
@@ -280,24 +278,24 @@ namespace lorveNix
                     };
                 }
 
-                checkMenu(containerLayout1, txtNLName.Text);
+                checkMenu(tblMerchantContact, txtNLName.Text);
 
-                TableRow trOnlineEnquiry = FindViewById<TableRow>(Resource.Id.trSendOnlneReservation);
+                TableRow trOnlineReservation = FindViewById<TableRow>(Resource.Id.trSendOnlneReservation);
                 dbEmail = tmr.restEmail;
                 dbID = cID;
                 if (dbEmail == "")
                 {
-                    containerLayout1.RemoveView(trOnlineEnquiry);
+                    tblMerchantContact.RemoveView(trOnlineReservation);
                 }
                 else
                 {
-                    trOnlineEnquiry.Touch += (sender, e) =>
+                    trOnlineReservation.Touch += (sender, e) =>
                     {
                         if (e.Event.Action == MotionEventActions.Down)
-                            trOnlineEnquiry.SetBackgroundColor(Color.Yellow);
+                            trOnlineReservation.SetBackgroundColor(Color.Yellow);
                         if (e.Event.Action == MotionEventActions.Up)
                         {
-                            trOnlineEnquiry.SetBackgroundColor(Color.Transparent);
+                            trOnlineReservation.SetBackgroundColor(Color.Transparent);
                             AlertDialog.Builder alert = new AlertDialog.Builder(this);
                             View customView = new View(this);
                             customView = LayoutInflater.Inflate(Resource.Layout.layout_reservation, null);

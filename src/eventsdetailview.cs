@@ -51,13 +51,13 @@ namespace lorveNix
 
                 #endregion
 
-                tEvents eTList = new tEvents();
+                tEvents eventItem = new tEvents();
 
                 if (whattodo.Type != "SportsBar")
                 {
                     eventsViewList = events._azureList.Where(x => x.Event_Id.ToString() == cID).ToList();
-                    eTList = new tEvents();
-                    eTList = eventsViewList[0];
+                    eventItem = new tEvents();
+                    eventItem = eventsViewList[0];
                 }
 
 
@@ -65,7 +65,7 @@ namespace lorveNix
 
                 adBannerHandler myHandler = new adBannerHandler();
 
-                tvname.Text = myHandler.stripTags(eTList.Event_Title_short);
+                tvname.Text = myHandler.stripTags(eventItem.Event_Title_short);
 
                 tvdesc.Text = "";
                 tvphone.Text = tvphone.Text + " " + tvname.Text;
@@ -73,8 +73,8 @@ namespace lorveNix
                 tvphone.SetTextColor(Constants.telNoBackColor);
                 tvMemail.SetTextColor(Constants.telNoBackColor);
                
-                tvMDescription.Text = myHandler.stripTags(eTList.contentarea);
-                tvMweb.Text = eTList.contentweb;
+                tvMDescription.Text = myHandler.stripTags(eventItem.contentarea);
+                tvMweb.Text = eventItem.contentweb;
 
                 if (whattodo.Type == "SportsBar")
                 {
@@ -82,14 +82,14 @@ namespace lorveNix
                 }
                 else
                 {
-                    tvlocation.Text = myHandler.stripTags((eTList.Event_Title) + ", " + eTList.Location);
+                    tvlocation.Text = myHandler.stripTags((eventItem.Event_Title) + ", " + eventItem.Location);
                     tvspecialsTitle.Text = "OPEN:";
 
                 }
 
-                tvopentime.Text = myHandler.stripTags(eTList.hours);
-                tvspecials.Text = myHandler.stripTags(eTList.Deals);
-                tvdetails.Text = myHandler.stripTags(eTList.Event_Details);
+                tvopentime.Text = myHandler.stripTags(eventItem.hours);
+                tvspecials.Text = myHandler.stripTags(eventItem.Deals);
+                tvdetails.Text = myHandler.stripTags(eventItem.Event_Details);
 
 
 
@@ -106,7 +106,7 @@ namespace lorveNix
 
 
                     myImage.SetScaleType(ImageView.ScaleType.FitXy);
-                    tvphone.Text  = myHandler.stripTags(eTList.ContentTelNo);
+                    tvphone.Text  = myHandler.stripTags(eventItem.ContentTelNo);
                 }
                 else
                 {
@@ -116,14 +116,14 @@ namespace lorveNix
 
 
 
-                if (eTList.Event_Logo == "")
+                if (eventItem.Event_Logo == "")
                 {
                     	myImage.SetUrlDrawable(splashActivity.fileServerURL + "/images/lanmeNix_logo.png");
                     
                 }
                 else
                 {
-                    myImage.SetUrlDrawable(splashActivity.fileServerURL + "/images/eventsImage/" + eTList.Event_Logo);
+                    myImage.SetUrlDrawable(splashActivity.fileServerURL + "/images/eventsImage/" + eventItem.Event_Logo);
 
                 }
 
@@ -134,7 +134,7 @@ namespace lorveNix
 
                 TableRow trPhone = FindViewById<TableRow>(Resource.Id.phonerow);
 
-                if (eTList.ContentTelNo != "")
+                if (eventItem.ContentTelNo != "")
                 {
 
                     trPhone.SetBackgroundColor(Constants.callBackColor);
@@ -152,7 +152,7 @@ namespace lorveNix
                         {
                             trPhone.SetBackgroundColor(Constants.callBackColor);
 
-                            Android.Net.Uri uri = Android.Net.Uri.Parse("tel:" + eTList.ContentTelNo);
+                            Android.Net.Uri uri = Android.Net.Uri.Parse("tel:" + eventItem.ContentTelNo);
                             Intent intent = new Intent(Intent.ActionView, uri);
                             StartActivity(intent);
 
@@ -198,7 +198,7 @@ namespace lorveNix
                             showResultDetail.AddFlags(ActivityFlags.NewTask);
 
 
-                            showResultDetail.PutExtra("url", eTList.contentweb);
+                            showResultDetail.PutExtra("url", eventItem.contentweb);
 
 
                             this.StartActivity(showResultDetail);

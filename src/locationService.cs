@@ -244,18 +244,18 @@ namespace lorveNix
                 //create new list
                 foreach (var item in notificationsGeoFenceList)
                 {
-                    T_MAS_GEOFENCE_AREAS geoFenceList = new T_MAS_GEOFENCE_AREAS();
-                    geoFenceList.areaID = item.areaID;
-                    geoFenceList.areaName = item.areaName;
-                    geoFenceList.loclat = item.loclat;
-                    geoFenceList.loclong = item.loclong;
-                    geoFenceList.radiusKMS = item.radiusKMS;
-                    geoFenceList.notifyTitle = item.notifyTitle;
-                    geoFenceList.notifyDesc = item.notifyDesc;
-                    geoFenceList.dealsCategory = item.dealsCategory;
+                    T_MAS_GEOFENCE_AREAS geoFenceArea = new T_MAS_GEOFENCE_AREAS();
+                    geoFenceArea.areaID = item.areaID;
+                    geoFenceArea.areaName = item.areaName;
+                    geoFenceArea.loclat = item.loclat;
+                    geoFenceArea.loclong = item.loclong;
+                    geoFenceArea.radiusKMS = item.radiusKMS;
+                    geoFenceArea.notifyTitle = item.notifyTitle;
+                    geoFenceArea.notifyDesc = item.notifyDesc;
+                    geoFenceArea.dealsCategory = item.dealsCategory;
 
                     //add to list
-                    newGeoFenceList.Add(geoFenceList);
+                    newGeoFenceList.Add(geoFenceArea);
                 }
 
                 //equate static list with new list

@@ -218,9 +218,9 @@ namespace lorveNix
                 cID = dr.ID;
                 s.restIcon = splashActivity.fileServerURL + dr.appRestImageurl;
                 s.dealsText = dr.shoparea;
-                calculateDistance deetee = new calculateDistance(dr.locLat, dr.locLong);
-                s.contentKms = deetee.strDistance();
-                s.contentNoKms = deetee.intDistance();
+                calculateDistance distance = new calculateDistance(dr.locLat, dr.locLong);
+                s.contentKms = distance.strDistance();
+                s.contentNoKms = distance.intDistance();
                 _contentName.Add(s);
             }
 
@@ -253,7 +253,6 @@ namespace lorveNix
 
             adBannerHandler adbanner = new adBannerHandler();
             adbanner.getAdbannerlink(_adBannerNo);
-            string a = adBannerHandler.bannerLinkURL;
 
             if (big){adbanner.showTabAdBanner(this, webViewadbanner, _adBannerNo);}
             else {adbanner.showAdBanner(this, webViewadbanner, _adBannerNo);} 
@@ -272,10 +271,10 @@ namespace lorveNix
                 StartActivity(typeof(seacrhRentAirlinesTravel));
             };
             
-            Android.Widget.Button trendingButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortDate);
-            trendingButton.LayoutParameters.Width = widthInPixels/100*33;
+            Android.Widget.Button allButton = FindViewById<Android.Widget.Button>(Resource.Id.btnSortDate);
+            allButton.LayoutParameters.Width = widthInPixels/100*33;
             if (!filtersAttached)
-            trendingButton.Click += delegate
+            allButton.Click += delegate
             {
                 listCount.startCount = 0;
                 listCount.endCount = 0;
@@ -319,13 +318,13 @@ namespace lorveNix
 
         void listView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            var _cList = listAdapter.GetItemAtPosition(e.Position);
+            var _cItem = listAdapter.GetItemAtPosition(e.Position);
             Android.Content.Intent _detailActivity = new Android.Content.Intent();           
 
             new loadingAsyncClass(this, activitySpinner._loadingText).Execute();   
             _detailActivity.SetClass(this, typeof(shopCommonView));
             _detailActivity.AddFlags(ActivityFlags.NewTask);
-            _detailActivity.PutExtra("contentID", _cList.contentID);
+            _detailActivity.PutExtra("contentID", _cItem.contentID);
             _detailActivity.PutExtra("filterType", filterType);
 
             this.StartActivity(_detailActivity);

@@ -91,14 +91,14 @@ namespace lorveNix
 
                 var image = System.IO.Path.GetFileName(tmr.ContentImageurl);
                 string filename = "/images/AppSpaFitness/" + image;
-                var imgFav = FindViewById<ImageView>(Resource.Id.imgSpaRest);
+                var imgSpa = FindViewById<ImageView>(Resource.Id.imgSpaRest);
                 if (filename != "/images/AppSpaFitness/")
                 {
-                    UrlImageViewHelper.ExtensionMethods.SetUrlDrawable(imgFav, splashActivity.fileServerURL + filename);
+                    UrlImageViewHelper.ExtensionMethods.SetUrlDrawable(imgSpa, splashActivity.fileServerURL + filename);
                 }
                 else if (filename == "/images/AppSpaFitness/")
                 {
-                    UrlImageViewHelper.ExtensionMethods.SetUrlDrawable(imgFav, splashActivity.fileServerURL + "/images/lanmeNix_logoApp.png");
+                    UrlImageViewHelper.ExtensionMethods.SetUrlDrawable(imgSpa, splashActivity.fileServerURL + "/images/lanmeNix_logoApp.png");
                 }
 
 
@@ -109,15 +109,15 @@ namespace lorveNix
 
                 if (displayDensity < 1.5 && widthInPixels >= 700 && heightInPixels >= 950)
                 {
-                    imgFav.LayoutParameters.Height = 400;
-                    imgFav.SetScaleType(ImageView.ScaleType.CenterCrop);
+                    imgSpa.LayoutParameters.Height = 400;
+                    imgSpa.SetScaleType(ImageView.ScaleType.CenterCrop);
                     txtRestLoc.Text = adh.stripTags(tmr.contentTelNo);
 
                 }
                 else
                 {
-                    imgFav.SetMaxHeight(200);
-                    imgFav.SetScaleType(ImageView.ScaleType.CenterCrop);
+                    imgSpa.SetMaxHeight(200);
+                    imgSpa.SetScaleType(ImageView.ScaleType.CenterCrop);
                 }
                
 
@@ -491,7 +491,7 @@ namespace lorveNix
                 parameters.Add("contentid", cID);
                 parameters.Add("contype", conType.Replace("'", "''"));
 
-                IEnumerable<T_MAS_SPA_MENU> sampMenuList = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_SPA_MENU>>("spamenu", System.Net.Http.HttpMethod.Post, parameters); ;
+                IEnumerable<T_MAS_SPA_MENU> sampMenuList = await splashActivity.MobileService.InvokeApiAsync<IEnumerable<T_MAS_SPA_MENU>>("spamenu", System.Net.Http.HttpMethod.Post, parameters);
 
                 int vCount;
                 vCount = sampMenuList.Count();

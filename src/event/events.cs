@@ -103,9 +103,9 @@ namespace lorveNix
             }
             else
             {
-                DateTime pasteDate = getDateE(whattodo.MyState);
-                inputdate = pasteDate.ToShortDateString();
-                inputdate = pasteDate.ToString("MM/dd/yyyy");
+                DateTime pickedDate = getDateE(whattodo.MyState);
+                inputdate = pickedDate.ToShortDateString();
+                inputdate = pickedDate.ToString("MM/dd/yyyy");
             }
 
 

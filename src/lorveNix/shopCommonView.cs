@@ -23,7 +23,7 @@ namespace lorveNix
     {
 
         ProgressDialog _progDialog;
-        public List<shop_CommonCategory> deptStoreViewList;
+        public List<shop_CommonCategory> shopList;
         public AlertDialog dialog;
         System.String cID;
         System.String conType;
@@ -65,11 +65,11 @@ namespace lorveNix
                 var txtArea = FindViewById<TextView>(Resource.Id.txtArea);
                 var txtWebSite = FindViewById<TextView>(Resource.Id.txtWebSite);
 
-                deptStoreViewList = shopCommonList._azureList.Where(x => x.compId.ToString() == cID && x.IsVerified == true && x.IsMobClient == true).ToList();
+                shopList = shopCommonList._azureList.Where(x => x.compId.ToString() == cID && x.IsVerified == true && x.IsMobClient == true).ToList();
 
 
                 shop_CommonCategory tmr = new shop_CommonCategory();
-                tmr = deptStoreViewList[0];
+                tmr = shopList[0];
 
 
                 adBannerHandler adBH = new adBannerHandler();
@@ -87,20 +87,20 @@ namespace lorveNix
                 txtHOO.Text = str;
                 txtdisc.Text = adBH.stripTags(tmr.shopdesc);
 
-                var rescode = System.IO.Path.GetFileName(tmr.ShopLogo);
+                var logoFile = System.IO.Path.GetFileName(tmr.ShopLogo);
 
-                string strlogoname = "/images/AppShopImages/" + rescode;
+                string strlogoname = "/images/AppShopImages/" + logoFile;
 
 
-                var imgBanner = FindViewById<ImageView>(Resource.Id.imgLogo);
+                var imgLogo = FindViewById<ImageView>(Resource.Id.imgLogo);
 
                 if (strlogoname != "/images/AppShopImages/")
                 {
-                    imgBanner.SetUrlDrawable(splashActivity.fileServerURL + strlogoname);
+                    imgLogo.SetUrlDrawable(splashActivity.fileServerURL + strlogoname);
                 }
                 else if (strlogoname == "/images/AppShopImages/")
                 {
-                    imgBanner.SetUrlDrawable(splashActivity.fileServerURL + "/images/pamuscat_logoApp.png");
+                    imgLogo.SetUrlDrawable(splashActivity.fileServerURL + "/images/pamuscat_logoApp.png");
                 }
 
                 //// Screen Density and pixel values
@@ -111,15 +111,15 @@ namespace lorveNix
                 float displayDensity = this.Resources.DisplayMetrics.Density;
                 if (displayDensity < (float)1.5 && widthInPixels >= 700 && height >= 950)
                 {
-                    imgBanner.LayoutParameters.Height = 400; // set the Height to 400
-                    imgBanner.SetScaleType(ImageView.ScaleType.CenterCrop);
+                    imgLogo.LayoutParameters.Height = 400; // set the Height to 400
+                    imgLogo.SetScaleType(ImageView.ScaleType.CenterCrop);
                     txtPhoneNo.Text = adBH.stripTags(tmr.contenttelno);
                 }
                 else
                 {
 
-                    imgBanner.SetMaxHeight(200);
-                    imgBanner.SetScaleType(ImageView.ScaleType.CenterCrop);
+                    imgLogo.SetMaxHeight(200);
+                    imgLogo.SetScaleType(ImageView.ScaleType.CenterCrop);
                 }
 
                 var trPhone = FindViewById<TableRow>(Resource.Id.trPhone);

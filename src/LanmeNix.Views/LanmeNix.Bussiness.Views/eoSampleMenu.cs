@@ -36,7 +36,7 @@ namespace lorveNix
             eoSubType = Intent.GetStringExtra("eoSubType");
             eoSampleMenuLists.load(eoType, restrID, eoSubType);
             this.Title = restrName;
-            var ActionBarHandler = new actionBarHandler(this);
+            new actionBarHandler(this);
             TextView title = FindViewById<TextView>(Resource.Id.text_title);
             if (eoType == "finedining")
             {
@@ -536,15 +536,15 @@ namespace lorveNix
                                     eName.SetWidth((width / 100) * 70);
                                     eName.SetTextSize(Android.Util.ComplexUnitType.Dip, 14);
                                     eName.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
-                                    TextView eDesc = new TextView(this);
-                                    eDesc.SetTextColor(Color.Black);
-                                    eDesc.SetPadding(10, 5, 0, 5);
-                                    eDesc.Text = clearTextWCurrency(item1.menuprice);
-                                    eDesc.SetWidth((width / 100) * 30);
-                                    eDesc.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
-                                    eDesc.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
+                                    TextView ePrice = new TextView(this);
+                                    ePrice.SetTextColor(Color.Black);
+                                    ePrice.SetPadding(10, 5, 0, 5);
+                                    ePrice.Text = clearTextWCurrency(item1.menuprice);
+                                    ePrice.SetWidth((width / 100) * 30);
+                                    ePrice.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
+                                    ePrice.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
                                     tr.AddView(eName);
-                                    tr.AddView(eDesc);
+                                    tr.AddView(ePrice);
                                     tableMenu.AddView(tr);
                                 }
                             }
@@ -582,15 +582,15 @@ namespace lorveNix
                             eName.SetWidth((width / 100) * 70);
                             eName.SetTextSize(Android.Util.ComplexUnitType.Dip, 14);
                             eName.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
-                            TextView eDesc = new TextView(this);
-                            eDesc.SetTextColor(Color.Black);
-                            eDesc.SetPadding(10, 5, 0, 5);
-                            eDesc.Text = clearTextWCurrency(item1.menuprice);
-                            eDesc.SetWidth((width / 100) * 30);
-                            eDesc.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
-                            eDesc.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
+                            TextView ePrice = new TextView(this);
+                            ePrice.SetTextColor(Color.Black);
+                            ePrice.SetPadding(10, 5, 0, 5);
+                            ePrice.Text = clearTextWCurrency(item1.menuprice);
+                            ePrice.SetWidth((width / 100) * 30);
+                            ePrice.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
+                            ePrice.SetTypeface(Typeface.Serif, TypefaceStyle.Normal);
                             tr.AddView(eName);
-                            tr.AddView(eDesc);
+                            tr.AddView(ePrice);
                             tableMenu.AddView(tr);
                         }
                     }

@@ -238,9 +238,9 @@ namespace lorveNix
                 DisplayMetrics display = this.Resources.DisplayMetrics;
                 var screenWidth = display.WidthPixels;
                 var screenHeight = display.HeightPixels;
-                float scaledDensity = Resources.DisplayMetrics.Density;
-                webView.LayoutParameters.Height = (int)(90 * scaledDensity + 0.5f);
-                if (scaledDensity < 1.5 && screenWidth >= 700 && screenHeight >= 950)
+                float density = Resources.DisplayMetrics.Density;
+                webView.LayoutParameters.Height = (int)(90 * density + 0.5f);
+                if (density < 1.5 && screenWidth >= 700 && screenHeight >= 950)
                 {
                     isTab = true;
                     webView.LayoutParameters.Height = 160;
@@ -248,7 +248,6 @@ namespace lorveNix
                 adBannerHandler adBannerProcess = new adBannerHandler();
                 adBannerProcess.getAdbannerlink(bannerID);
                 
-                String newsDisplay = adBannerHandler.bannerLinkURL;
                 if (isTab)
                 {
                     adBannerProcess.showTabAdBanner(this, webView, bannerID);

@@ -876,13 +876,13 @@ namespace lorveNix
         {
             base.OnBackPressed();
             new resumeService(this).onBack();
-            var svtActivity = new Intent();
-            svtActivity.SetClass(this, typeof(commonHome));
-            svtActivity.AddFlags(ActivityFlags.NewTask);
-            if (fromshopping == "Shopping"){svtActivity.PutExtra("sectionType", "Shopping");}
-            else if (fromshopping == "Kids"){svtActivity.PutExtra("sectionType", "Kids Corner");}
-            else{svtActivity.PutExtra("sectionType", "Gifts");}
-            StartActivity(svtActivity);
+            var homeActivity = new Intent();
+            homeActivity.SetClass(this, typeof(commonHome));
+            homeActivity.AddFlags(ActivityFlags.NewTask);
+            if (fromshopping == "Shopping"){homeActivity.PutExtra("sectionType", "Shopping");}
+            else if (fromshopping == "Kids"){homeActivity.PutExtra("sectionType", "Kids Corner");}
+            else{homeActivity.PutExtra("sectionType", "Gifts");}
+            StartActivity(homeActivity);
         }
 
         protected override void OnResume()

@@ -74,14 +74,14 @@ namespace lorveNix
             }
 
             TextView txtPropertyName = view.FindViewById<TextView>(Resource.Id.txtPN);
-            TextView txtPropertyName1 = view.FindViewById<TextView>(Resource.Id.txtPL);
+            TextView txtPropertyLocation = view.FindViewById<TextView>(Resource.Id.txtPL);
             TextView txtPropertyPrice = view.FindViewById<TextView>(Resource.Id.txtIL);
             TextView txtBDInfo = view.FindViewById<TextView>(Resource.Id.textBDInfo);
 
             ImageView propertyIcon = view.FindViewById<ImageView>(Resource.Id.propertyIcon);
             
             txtPropertyName.SetText(item.propertyName, TextView.BufferType.Normal);
-            txtPropertyName1.SetText(item.propertyLocation, TextView.BufferType.Normal);
+            txtPropertyLocation.SetText(item.propertyLocation, TextView.BufferType.Normal);
             txtPropertyPrice.SetText(item.propertyPrice, TextView.BufferType.Normal);
             txtBDInfo.SetText(item.propertyBedroom, TextView.BufferType.Normal);
 

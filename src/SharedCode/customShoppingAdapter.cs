@@ -137,14 +137,14 @@ namespace lorveNix
 
             txtKMSValue.SetText(item.contentKms, TextView.BufferType.Normal);
 
-            RelativeLayout rel_sideMenu = view.FindViewById<RelativeLayout>(Resource.Id.containerLayout);
+            RelativeLayout listBackground = view.FindViewById<RelativeLayout>(Resource.Id.containerLayout);
             if (position % 2 != 0)
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#ffffff"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#ffffff"));
             }
             else
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
             }
 
 

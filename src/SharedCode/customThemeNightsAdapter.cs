@@ -123,14 +123,14 @@ namespace lorveNix
             imgURL.SetUrlDrawable(item.restIcon);
             TextView txtKMSValue = view.FindViewById<TextView>(Resource.Id.txtKmsText);
             txtKMSValue.SetText(item.contentKms, TextView.BufferType.Normal);
-            RelativeLayout rel_sideMenu = view.FindViewById<RelativeLayout>(Resource.Id.themeNightsLayout);
+            RelativeLayout listBackground = view.FindViewById<RelativeLayout>(Resource.Id.themeNightsLayout);
             if (position % 2 != 0)
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#ffffff"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#ffffff"));
             }
             else
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
             }
              
             return view;

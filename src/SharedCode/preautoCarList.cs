@@ -107,14 +107,14 @@ namespace lorveNix
 
             //Image Listing
             
-            RelativeLayout rel_sideMenu = view.FindViewById<RelativeLayout>(Resource.Id.container);
+            RelativeLayout listBackground = view.FindViewById<RelativeLayout>(Resource.Id.container);
             if (position % 2 != 0)
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#ffffff"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#ffffff"));
             }
             else
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
             }
 
            

@@ -51,14 +51,14 @@ namespace lorveNix
             fastfood.SetMaxWidth(60);
 
             fastfood.SetUrlDrawable(item.restIcon);
-            RelativeLayout rel_sideMenu = view.FindViewById<RelativeLayout>(Resource.Id.fastfoodLayout);
+            RelativeLayout listBackground = view.FindViewById<RelativeLayout>(Resource.Id.fastfoodLayout);
             if (position % 2 != 0)
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#ffffff"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#ffffff"));
             }
             else
             {
-                rel_sideMenu.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
+                listBackground.SetBackgroundColor(Color.ParseColor("#D6D6D6"));
             }
 
             return view;

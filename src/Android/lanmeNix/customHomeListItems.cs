@@ -72,11 +72,8 @@ namespace lorveNix
             ImageView homeIconcontainer = view.FindViewById<ImageView>(Resource.Id.homeIcon);
             ImageView arrow = view.FindViewById<ImageView>(Resource.Id.arrow);
 
-            Android.Graphics.Color mC = item.mainBGColor;
             backgroundContainer.SetBackgroundColor(item.mainBGColor);
-            Android.Graphics.Color iBG = item.imgBGColor;
             imgcontainer.SetBackgroundColor(item.imgBGColor);
-            Android.Graphics.Color tC = item.txtBGColor;
             txtcontainer.SetBackgroundColor(item.txtBGColor);
 
             if (item.sectionImage == null)

@@ -83,11 +83,11 @@ namespace lorveNix
             LinearLayout npLeft = view.FindViewById<LinearLayout>(Resource.Id.nplateLeft);
             gradientBG gBG = new gradientBG();
 
-            float leftCorner = 5 * scale * 0.5f;
+            float cornerRadius = 5 * scale * 0.5f;
 
-            npRight.SetBackgroundDrawable(gBG.getGradienBGCurved("#dba422", "#d39903", gBG.ToPBottom, leftCorner));
-            rootcontainer.SetBackgroundDrawable(gBG.getGradienBGCurved("#dba422", "#d39903", gBG.ToPBottom, leftCorner));
-            npLeft.SetBackgroundDrawable(gBG.getGradienBGCurved("#342e2d", "#342e2d", gBG.ToPBottom, leftCorner));
+            npRight.SetBackgroundDrawable(gBG.getGradienBGCurved("#dba422", "#d39903", gBG.ToPBottom, cornerRadius));
+            rootcontainer.SetBackgroundDrawable(gBG.getGradienBGCurved("#dba422", "#d39903", gBG.ToPBottom, cornerRadius));
+            npLeft.SetBackgroundDrawable(gBG.getGradienBGCurved("#342e2d", "#342e2d", gBG.ToPBottom, cornerRadius));
            
             return view;
         }

@@ -236,8 +236,6 @@ namespace lorveNix
             format = (NumberFormatInfo)format.Clone();
             format.CurrencySymbol = "";
             format.CurrencyDecimalDigits = 0;
-            format.CurrencyNegativePattern = format.CurrencyNegativePattern;
-            format.CurrencyPositivePattern = format.CurrencyPositivePattern;
 
             foreach (seller_accom_details item in generalList)
             {

@@ -33,7 +33,7 @@ namespace lorveNix
             }
             set
             {
-                _Type = (value);
+                _Type = value;
             }
         }
         private string _bankDescription;

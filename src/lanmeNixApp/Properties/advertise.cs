@@ -155,24 +155,24 @@ namespace lorveNix
 													+"<tr><td align='left' style='font-weight:bold;'>Comments:&nbsp;</td><td align='left'>"+txtcomments.Text+"</td></tr>"
 													+"</table>";
 					
-					string v = ""; 
+					string validationMsg = ""; 
 					
 						if (txtFirstName.Text.Length != 0) {							
 							validFirstName=true;
 						} else {						
-							v = v + "Name is required\r\n";
+							validationMsg = validationMsg + "Name is required\r\n";
 						}
 						if (txtLastName.Text.Length != 0) {							
 							validLastName=true;
 						} else {						
-							v = v + "Company Name is required\r\n";
+							validationMsg = validationMsg + "Company Name is required\r\n";
 						}
 						
 						if (txtPhone.Text.Length != 0) {							
 							validPhone=true;
 						} else {							
 							
-							v = v + "Phone is required\r\n";
+							validationMsg = validationMsg + "Phone is required\r\n";
 						}
 						if (txtEmail.Text.Length != 0) {							
 							
@@ -181,11 +181,11 @@ namespace lorveNix
 							} else {
 								validEmail=false;
 								
-								v = v + "Invalid Email Address\r\n";
+								validationMsg = validationMsg + "Invalid Email Address\r\n";
 							}
 						} else {
 							
-							v = v + "Email is required\r\n";
+							validationMsg = validationMsg + "Email is required\r\n";
 						}
 						if (validFirstName &&validLastName &&validPhone &&validEmail) {
 
@@ -199,7 +199,7 @@ namespace lorveNix
 					} else {
 						new AlertDialog.Builder (this).SetPositiveButton ("OK", (c, g) => {
 							return;
-						}).SetMessage (v+"\r\nUnable to send.").Show ();
+						}).SetMessage (validationMsg+"\r\nUnable to send.").Show ();
 						dialog.Show ();
 					}
                     
